@@ -3,10 +3,8 @@ using System.Drawing.Printing;
 using System.Windows.Forms.DataVisualization.Charting;
 using FenreTo;
 using RL2000;
-using device = FenreTo.LowLevelFunctions;
 using static SupplyAnalyzer.fmScope.InterruptClass;
 using System.Net.NetworkInformation;
-using SdiDriver;
 using System.Net.Http;
 
 namespace SupplyAnalyzer

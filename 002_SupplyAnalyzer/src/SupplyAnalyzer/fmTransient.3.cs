@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using EvroRen;
 using ZalvoRio;
-using Model;
 using System.Collections.Generic;
-using SPSPowerAnalysisDriver;
 
 namespace SupplyAnalyzer
 {

@@ -4,11 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using LTspice_Log_File_Analyzer;
 using EvroRen;
 using BrineLix;
-using static SupplyAnalyzer.fmMain;
-using static SupplyAnalyzer.SupplyEfficiencyAnalyzer;
 
 namespace SupplyAnalyzer
 {

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using RLM2KClass;
 using ZalvoRio;
-using RLCalibrationClass;
 using RenleRo;
 
 namespace FenreTo
