@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using SupplyAnalyzer;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class StartTests
 {
     [Fact]
