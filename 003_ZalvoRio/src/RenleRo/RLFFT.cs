@@ -536,6 +536,25 @@ namespace RenleRo
         }
 
         /// <summary>
+        /// Runs the same 2-pole low-pass Butterworth filter on an array of samples.
+        /// </summary>
+        /// <param name="data">The data</param>
+        /// <param name="dt">The sample period in seconds</param>
+        /// <param name="cutoffHz">The corner frequency of the filter</param>
+        /// <returns>The filtered samples, as many as the input</returns>
+        private double[] Butterworth(double[] data, double dt, double cutoffHz)
+        {
+            FilterButterworth Filter1 = new FilterButterworth(cutoffHz, 1.0 / dt, FilterButterworth.PassType.Lowpass, Math.Sqrt(2));
+            double[] filtered = new double[data.Length];
+            for (int i = 0; i < data.Length; i++)
+            {
+                Filter1.Update(data[i]);
+                filtered[i] = Filter1.Value;
+            }
+            return filtered;
+        }
+
+        /// <summary>
         /// Clear all the data and window lists.
         /// </summary>
         public void ClearAllData()
@@ -607,8 +626,8 @@ namespace RenleRo
         /// </summary>
         private void CreateFlattopWindow()
         {
-            // These flat-top coefficients sum to a peak of about 4.6 rather than 1, and the 4.18
-            // gain in RunFFT is matched to these values.
+            // These flat-top coefficients sum to a peak of about 4.6 rather than 1; their mean a0
+            // is 1, so the gain in RunFFT is 1.
             double a0 = 1;
             double a1 = 1.930;
             double a2 = 1.290;
@@ -739,7 +758,7 @@ namespace RenleRo
                 case WindowType.Flattop:
                     if (FlattopWindow.Count == 0) CreateFlattopWindow();
                     WindowData(FlattopWindow);
-                    windowGain = 4.18;
+                    windowGain = 1.0;
 
                     break;
             }
