@@ -1,8 +1,8 @@
 using System;
 
 // Stand-in for Lomont.LomontFFT, outside code that can't be had here; written from RLFFT's calls.
-// RealFFT transforms a real power-of-two array in place in O(N log N), for the settings RLFFT
-// uses: A = 1 (forward unscaled, inverse scaled by 1/N) and B = 1 (kernel exp(+2πi·kn/N)).
+// RealFFT transforms a real power-of-two array forward (the only way RLFFT calls it) in place in
+// O(N log N), for the settings RLFFT uses: A = 1 (unscaled) and B = 1 (kernel exp(+2πi·kn/N)).
 // Bin k is packed as a[2k] = re, a[2k+1] = im, with a[0] = DC and a[1] = the Nyquist term.
 namespace Lomont
 {
@@ -13,26 +13,11 @@ namespace Lomont
 
         public void RealFFT(double[] data, bool forward)
         {
+            if (!forward) throw new NotSupportedException("RLFFT runs only the forward transform");
             int n = data.Length;
             double[] re = new double[n], im = new double[n];
-            if (forward) Array.Copy(data, re, n);
-            else
-            {
-                re[0] = data[0];
-                re[n / 2] = data[1];
-                for (int k = 1; k < n / 2; k++)
-                {
-                    re[k] = re[n - k] = data[2 * k];
-                    im[k] = data[2 * k + 1];
-                    im[n - k] = -data[2 * k + 1];
-                }
-            }
-            Transform(re, im, forward ? 1 : -1);
-            if (!forward)
-            {
-                for (int i = 0; i < n; i++) data[i] = re[i] / n;
-                return;
-            }
+            Array.Copy(data, re, n);
+            Transform(re, im);
             data[0] = re[0];
             data[1] = re[n / 2];
             for (int k = 1; k < n / 2; k++)
@@ -42,8 +27,8 @@ namespace Lomont
             }
         }
 
-        // Iterative radix-2 complex transform with the kernel exp(sign·2πi·kn/N).
-        private static void Transform(double[] re, double[] im, int sign)
+        // Iterative radix-2 complex transform with the kernel exp(+2πi·kn/N).
+        private static void Transform(double[] re, double[] im)
         {
             int n = re.Length;
             for (int i = 1, j = 0; i < n; i++)
@@ -61,7 +46,7 @@ namespace Lomont
             {
                 for (int k = 0; k < len / 2; k++)
                 {
-                    double wr = Math.Cos(sign * 2 * Math.PI * k / len), wi = Math.Sin(sign * 2 * Math.PI * k / len);
+                    double wr = Math.Cos(2 * Math.PI * k / len), wi = Math.Sin(2 * Math.PI * k / len);
                     for (int p = k; p < n; p += len)
                     {
                         int q = p + len / 2;
