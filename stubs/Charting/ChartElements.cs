@@ -1,0 +1,161 @@
+// Stand-in for part of System.Windows.Forms.DataVisualization.Charting: Mono's DataVisualization
+// assembly only throws, so the chart control is replaced by this small renderer. This file holds the
+// enums, named collections, series, data points, titles, legends and positions the project uses.
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+
+namespace System.Windows.Forms.DataVisualization.Charting
+{
+    public enum AxisType { Primary, Secondary }
+    public enum AxisEnabled { Auto, True, False }
+    public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
+    public enum SeriesChartType { Point, FastPoint, Line, FastLine }
+    public enum MarkerStyle { None, Square, Circle }
+    [Flags] public enum LabelAutoFitStyles { None = 0, WordWrap = 32 }
+    public enum IntervalAutoMode { FixedCount, VariableCount }
+    public enum ChartColorPalette { None, BrightPastel }
+    public enum ChartImageFormat { Jpeg, Png, Bmp }
+    public enum ChartElementType { Nothing, PlotingArea, Axis, Annotation }
+    public enum Docking { Top, Right, Bottom, Left }
+
+    /// <summary>Base of everything found by name in a chart collection.</summary>
+    public class ChartNamedElement
+    {
+        public string Name { get; set; } = "";
+        public override string ToString() { return Name; }
+    }
+
+    /// <summary>A list that also finds its items by name; unnamed items get "Type1", "Type2", ...</summary>
+    public class ChartNamedElementCollection<T> : Collection<T> where T : ChartNamedElement
+    {
+        internal Chart Chart;
+        public T this[string name]
+        {
+            get { T t = FindByName(name); if (t == null) throw new ArgumentException("No chart element named '" + name + "'"); return t; }
+        }
+        public T FindByName(string name) { return this.FirstOrDefault(t => t.Name == name); }
+        public int IndexOf(string name) { T t = FindByName(name); return t == null ? -1 : IndexOf(t); }
+        protected override void InsertItem(int index, T item)
+        {
+            if (string.IsNullOrEmpty(item.Name))
+            {
+                string b = typeof(T).Name; int n = 1;
+                while (FindByName(b + n) != null) n++;
+                item.Name = b + n;
+            }
+            else if (FindByName(item.Name) != null) throw new ArgumentException("A chart element named '" + item.Name + "' already exists");
+            base.InsertItem(index, item);
+            Attach(item);
+            Chart?.Invalidate();
+        }
+        protected virtual void Attach(T item) { }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Chart?.Invalidate(); }
+        protected override void ClearItems() { base.ClearItems(); Chart?.Invalidate(); }
+    }
+
+    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea>
+    {
+        protected override void Attach(ChartArea a) { a.Chart = Chart; }
+    }
+    public class SeriesCollection : ChartNamedElementCollection<Series>
+    {
+        public Series Add(string name) { Series s = new Series(name); Add(s); return s; }
+    }
+    public class TitleCollection : ChartNamedElementCollection<Title> { }
+    public class LegendCollection : ChartNamedElementCollection<Legend> { }
+    public class AnnotationCollection : ChartNamedElementCollection<Annotation>
+    {
+        protected override void Attach(Annotation a) { a.Chart = Chart; }
+    }
+
+    /// <summary>Position in percent of the chart (areas) or of the area (inner plot); Auto until set.</summary>
+    public class ElementPosition
+    {
+        float x, y, w = 100, h = 100;
+        public bool Auto { get; set; } = true;
+        public float X { get { return x; } set { x = value; Auto = false; } }
+        public float Y { get { return y; } set { y = value; Auto = false; } }
+        public float Width { get { return w; } set { w = value; Auto = false; } }
+        public float Height { get { return h; } set { h = value; Auto = false; } }
+        internal RectangleF Rect { get { return new RectangleF(x, y, w, h); } }
+    }
+
+    public class DataPoint
+    {
+        public DataPoint() { YValues = new double[] { 0 }; }
+        public DataPoint(double xValue, double yValue) { XValue = xValue; YValues = new double[] { yValue }; }
+        public double XValue { get; set; }
+        public double[] YValues { get; set; }
+        public bool IsEmpty { get; set; }
+    }
+
+    public class DataPointCollection : Collection<DataPoint>
+    {
+        public int AddXY(double xValue, double yValue) { Add(new DataPoint(xValue, yValue)); return Count - 1; }
+        /// <summary>Replaces the points by the pairs of x and y values.</summary>
+        public void DataBindXY(IEnumerable xValue, params IEnumerable[] yValues)
+        {
+            Clear();
+            double[] xs = xValue.Cast<object>().Select(v => Convert.ToDouble(v, CultureInfo.InvariantCulture)).ToArray();
+            double[] ys = yValues[0].Cast<object>().Select(v => Convert.ToDouble(v, CultureInfo.InvariantCulture)).ToArray();
+            for (int i = 0; i < Math.Min(xs.Length, ys.Length); i++) Add(new DataPoint(xs[i], ys[i]));
+        }
+        public DataPoint FindMaxByValue() { return this.Where(p => !p.IsEmpty).OrderByDescending(p => p.YValues[0]).FirstOrDefault(); }
+        public DataPoint FindMinByValue() { return this.Where(p => !p.IsEmpty).OrderBy(p => p.YValues[0]).FirstOrDefault(); }
+    }
+
+    public class Series : ChartNamedElement
+    {
+        public Series() { }
+        public Series(string name) { Name = name; }
+        public DataPointCollection Points { get; } = new DataPointCollection();
+        public string ChartArea { get; set; } = "";
+        public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
+        public AxisType XAxisType { get; set; }
+        public AxisType YAxisType { get; set; }
+        public Color Color { get; set; } = Color.Empty;
+        public int BorderWidth { get; set; } = 1;
+        public ChartDashStyle BorderDashStyle { get; set; } = ChartDashStyle.Solid;
+        public bool Enabled { get; set; } = true;
+        public bool IsVisibleInLegend { get; set; } = true;
+        public string LegendText { get; set; } = "";
+        public string AxisLabel { get; set; } = "";
+        public MarkerStyle MarkerStyle { get; set; }
+        public int MarkerSize { get; set; } = 5;
+        public Color MarkerColor { get; set; } = Color.Empty;
+        /// <summary>"name=value" pairs separated by commas.</summary>
+        public string CustomProperties { get; set; } = "";
+
+        /// <summary>Replaces the custom property of that name, or appends it.</summary>
+        public void SetCustomProperty(string name, string propertyValue)
+        {
+            List<string> kvs = CustomProperties.Split(',').Where(kv => kv.Contains("=") && kv.Substring(0, kv.IndexOf('=')).Trim() != name).ToList();
+            kvs.Add(name + "=" + propertyValue);
+            CustomProperties = string.Join(",", kvs);
+        }
+    }
+
+    public class Title : ChartNamedElement
+    {
+        public Title() { }
+        public Title(string text) { Text = text; }
+        public string Text { get; set; } = "";
+        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        public Color ForeColor { get; set; } = Color.Black;
+        public bool Visible { get; set; } = true;
+    }
+
+    public class Legend : ChartNamedElement
+    {
+        public bool Enabled { get; set; } = true;
+        public Docking Docking { get; set; } = Docking.Right;
+        public string DockedToChartArea { get; set; } = "NotSet";
+        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        public Color ForeColor { get; set; } = Color.Black;
+        public Color BackColor { get; set; } = Color.Empty;
+    }
+}
