@@ -255,8 +255,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         void DrawLabel(Graphics g, Brush b, string text, float q, float side, int dir)
         {
             SizeF s = g.MeasureString(text, LabelStyle.Font);
-            if (Vertical) g.DrawString(text, LabelStyle.Font, b, dir < 0 ? side - 5 - s.Width : side + 5, q - s.Height / 2);
-            else g.DrawString(text, LabelStyle.Font, b, q - s.Width / 2, dir > 0 ? side + 4 : side - 4 - s.Height);
+            if (Vertical) g.DrawString(text, LabelStyle.Font, b, dir < 0 ? side - 7 - s.Width : side + 7, q - s.Height / 2);
+            else g.DrawString(text, LabelStyle.Font, b, q - s.Width / 2, dir > 0 ? side + 6 : side - 6 - s.Height);
         }
     }
 
