@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using RL2000;
 
 namespace SupplyAnalyzer
 {
@@ -8,14 +10,66 @@ namespace SupplyAnalyzer
     /// </summary>
     public partial class frmSupplyAnalyzerDock : Form
     {
+        private RL2000Driver rl2000Driver;
+        private fmDcControl dcControl;
+        private fmRL2000Control rl2000Window;
+        private TabPage tpDcControl;
+
         public frmSupplyAnalyzerDock()
         {
             InitializeComponent();
+            InitializeRL2000();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// One driver serves the docked DC Control tab and the RL2000 window of the Windows menu.
+        /// The RL2000 window's timer polls the meters; the driver's count changes reach both.
+        /// </summary>
+        private void InitializeRL2000()
+        {
+            string helpFileName = Path.Combine(Application.StartupPath, "DalneRel.chm");
+            rl2000Driver = new RL2000Driver();
+            rl2000Driver.DeviceCountChanged += rl2000Driver_DeviceCountChanged;
+            dcControl = new fmDcControl(rl2000Driver, statusLabel);
+            dcControl.HelpFileName = helpFileName;
+            tpDcControl = new TabPage(dcControl.Text);
+            dcControl.DockControl.DockForm(tabControl, tpDcControl, tabControl.TabPages.Count);
+            rl2000Window = new fmRL2000Control(rl2000Driver, statusLabel);
+            rl2000Window.HelpFileName = helpFileName;
+            rl2000Window.Owner = this;
+        }
+
+        private void rl2000Driver_DeviceCountChanged(object sender, int oldCount)
+        {
+            if (rl2000Driver.DeviceCount > oldCount)
+            {
+                rl2000Window.OnDeviceConnected();
+                dcControl.OnDeviceConnected();
+            }
+            else
+            {
+                rl2000Window.OnDeviceDisconnected();
+                dcControl.OnDeviceDisconnected();
+            }
+        }
+
+        /// <summary>
+        /// The RL2000 window has no close box, so the checked menu item shows and hides it.
+        /// </summary>
+        private void rl2000ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            rl2000Window.Visible = rl2000ToolStripMenuItem.Checked;
+        }
+
+        protected override async void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            await rl2000Window.onProgramClosing();
         }
     }
 }
