@@ -1,0 +1,11 @@
+using System;
+
+namespace EvroRen
+{
+    /// <summary>
+    /// Raised by RLChart.SeriesDelete.
+    /// </summary>
+    public class SeriesSelectEventArgs : EventArgs
+    {
+    }
+}
