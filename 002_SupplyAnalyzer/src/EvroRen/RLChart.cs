@@ -209,6 +209,7 @@ namespace EvroRen
             contextMenu.MenuItems.Add(new MenuItem("Edit Annotation", OnEditAnnotationClick));
             contextMenu.MenuItems.Add(new MenuItem("Copy Annotation", OnCopyAnnotationClick));
             contextMenu.MenuItems.Add(new MenuItem("Delete Annotation", OnDeleteAnnotationClick));
+            contextMenu.MenuItems.Add(new MenuItem("Show Cursor", OnShowCursorClick));
             contextMenu.MenuItems[GetContextMenuIndex("Show Cursor")].Enabled = false;
             contextMenu.MenuItems[GetContextMenuIndex("Edit Annotation")].Enabled = false;
             contextMenu.MenuItems[GetContextMenuIndex("Delete Annotation")].Enabled = false;
@@ -1591,13 +1592,11 @@ namespace EvroRen
 
         public void OnSaveImageClick(object sender, EventArgs e)
         {
-            dlgSaveFile.ShowDialog();
-
             //check if the filename is not blank
-            if (dlgSaveFile.FileName != "")
+            if (dlgSaveFile.ShowDialog() == DialogResult.OK && dlgSaveFile.FileName != "")
             {
-                //save the image currently displayed to the file
-                SaveImage(dlgSaveFile.FileName, ChartImageFormat.Png);
+                //save the image currently displayed to the file, as JPEG for the second filter
+                SaveImage(dlgSaveFile.FileName, dlgSaveFile.FilterIndex == 2 ? ChartImageFormat.Jpeg : ChartImageFormat.Png);
             }
         }
 
