@@ -224,7 +224,7 @@ public class ChartTests
             Assert.Equal("Set\tTime\tI\tV\t", lines[0]);
             Assert.Equal("1\t3\t9\t7", lines[4]);
             Click(chart, "Copy Image");
-            Assert.Equal(chart.Size, Clipboard.GetImage().Size);
+            Assert.True(Clipboard.ContainsImage());  // Mono's GetImage returns null
 
             Answer("New title");
             Click(chart, "Edit Title");
@@ -234,7 +234,9 @@ public class ChartTests
             Click(chart, "Add Text Annotation");
             var note = chart.Annotations.OfType<CalloutAnnotation>().Single();
             Assert.Equal("note", note.Text);
-            note.IsSelected = true;
+            Raise(chart, "OnMouseDown", chart.Width * 60 / 100, chart.Height * 525 / 1000);  // on the note
+            Raise(chart, "OnMouseUp", chart.Width * 60 / 100, chart.Height * 525 / 1000);
+            Assert.True(chart.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Copy Annotation").Enabled);
             Click(chart, "Copy Annotation");
             Assert.Equal(note.X + 5, chart.Annotations.OfType<CalloutAnnotation>().Last().X);
             Answer("edited");
