@@ -84,19 +84,41 @@ public class ChartTests
         return MiviVo.DoubleToEngineeringString(value, 3, units, true, 1e-24);
     }
 
-    /// <summary>Answers the next RLTextInputDialog with text and OK, as a user would.</summary>
-    static void Answer(string text)
+    /// <summary>Answers the next modal dialog with this title, as a user would.</summary>
+    static void WhenShown(string title, Action<Form> answer)
     {
         var timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
-            var dialog = Application.OpenForms.OfType<RLTextInputDialog>().FirstOrDefault(f => f.Visible);
+            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title);
             if (dialog == null) return;
             timer.Stop();
-            dialog.UserInput = text;
-            dialog.Controls.Cast<Control>().OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+            answer(dialog);
         };
         timer.Start();
+    }
+
+    static void Answer(string title, string text)
+    {
+        WhenShown(title, f =>
+        {
+            ((RLTextInputDialog)f).UserInput = text;
+            f.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+        });
+    }
+
+    static void SaveAs(string file)
+    {
+        WhenShown("Save As", f =>
+        {
+            var boxes = f.Controls.Cast<Control>().Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToArray();
+            if (file != null)
+            {
+                boxes.Single(b => b.Text == "PNG File").SelectedIndex = 1;
+                boxes.Single(b => b.Text != "JPEG File").Text = file;
+            }
+            f.Controls.OfType<Button>().Single(b => b.Text == (file == null ? "Cancel" : "Save")).PerformClick();
+        });
     }
 
     static void Click(RLChart chart, string item)
@@ -213,6 +235,15 @@ public class ChartTests
         {
             var chart = NewChart(form);
             Assert.True(chart.ContextMenu.MenuItems[0].Enabled);
+            string jpeg = Path.Combine(Path.GetTempPath(), "chart-test.jpg");
+            File.Delete(jpeg);
+            SaveAs(jpeg);
+            Click(chart, "Save Image");
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, File.ReadAllBytes(jpeg).Take(2));
+            File.Delete(jpeg);
+            SaveAs(null);
+            Click(chart, "Save Image");
+            Assert.False(File.Exists(jpeg));
             Click(chart, "Show Cursor");
             Assert.True(chart.cursors[0].Visible && chart.cursors[1].Visible);
             Click(chart, "Show Cursor");
@@ -226,11 +257,11 @@ public class ChartTests
             Click(chart, "Copy Image");
             Assert.True(Clipboard.ContainsImage());  // Mono's GetImage returns null
 
-            Answer("New title");
+            Answer("Enter Graph Title", "New title");
             Click(chart, "Edit Title");
             Assert.Equal("New title", chart.Titles[0].Text);
 
-            Answer("note");
+            Answer("Add Text Annotation", "note");
             Click(chart, "Add Text Annotation");
             var note = chart.Annotations.OfType<CalloutAnnotation>().Single();
             Assert.Equal("note", note.Text);
@@ -239,7 +270,7 @@ public class ChartTests
             Assert.True(chart.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Copy Annotation").Enabled);
             Click(chart, "Copy Annotation");
             Assert.Equal(note.X + 5, chart.Annotations.OfType<CalloutAnnotation>().Last().X);
-            Answer("edited");
+            Answer("Edit Text Annotation", "edited");
             Click(chart, "Edit Annotation");
             Assert.Equal("edited", note.Text);
             Click(chart, "Delete Annotation");
