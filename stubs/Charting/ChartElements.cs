@@ -104,8 +104,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             double[] ys = yValues[0].Cast<object>().Select(v => Convert.ToDouble(v, CultureInfo.InvariantCulture)).ToArray();
             for (int i = 0; i < Math.Min(xs.Length, ys.Length); i++) Add(new DataPoint(xs[i], ys[i]));
         }
-        public DataPoint FindMaxByValue() { return this.Where(p => !p.IsEmpty).OrderByDescending(p => p.YValues[0]).FirstOrDefault(); }
-        public DataPoint FindMinByValue() { return this.Where(p => !p.IsEmpty).OrderBy(p => p.YValues[0]).FirstOrDefault(); }
     }
 
     public class Series : ChartNamedElement
