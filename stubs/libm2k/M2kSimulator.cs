@@ -22,7 +22,9 @@ public static class M2kSimulator
     /// <summary>Current probe: ID resistor and sense resistor in ohms, supply output voltage, probe temperature in °C.</summary>
     public static double ProbeIdOhms = 8200, SenseOhms = 0.1, Vout = 5.0, Temperature = 25.0;
 
-    internal const string Uri = "usb:sim.m2k", Serial = "104473b04a060009f4ff0c0042d5e1d2a3";
+    /// <summary>The stable serial number, which keys the calibration file.</summary>
+    public const string Serial = "104473b04a060009f4ff0c0042d5e1d2a3";
+    internal const string Uri = "usb:sim.m2k";
     internal static readonly string[] AttributeNames = { "hw_model", "hw_model_variant", "hw_serial", "ad9963-mode",
         "cal,gain_adc", "cal,offset_adc", "usb,idVendor", "usb,idProduct", "fw_version", "usb,product", "usb,vendor", "usb,serial" };
     internal static readonly string[] AttributeValues = { "M2K Rev.C (simulated)", "0", Serial, "0",
@@ -110,8 +112,8 @@ public static class M2kSimulator
             case 0x0:
             case 0xC: // Bode: input channel 1 sees the injection W1, output channel 0 sees it through the device under test
                 return ch == 1 ? W(0, t) : DutGain * W(0, t - DutDelay);
-            case 0x5: // current source: channel 1 the current monitor (sense voltage / 3 x 10), channel 0 the output voltage x 4
-                return ch == 1 ? Current(t) * SenseOhms / 3 * 10 : 4 * DutGain * Current(t - DutDelay);
+            case 0x5: // current source: channel 1 the current monitor (sense voltage / 3 x 10), channel 0 the output's drop x 4
+                return ch == 1 ? Current(t) * SenseOhms / 3 * 10 : -4 * DutGain * Current(t - DutDelay);
             case 0xF: // probe ID: the ID resistor under a 10 k pull-up to 2.5 V
                 return ch == 0 ? 2.5 * ProbeIdOhms / (ProbeIdOhms + 10000) : 0;
             case 0xA: // Vout / 15.1582 and the temperature sensor, 1.288 V at 30 °C falling 8.3 mV/°C
