@@ -1848,7 +1848,7 @@ namespace SupplyAnalyzer
             this.cbSignalEnabled.TabIndex = 90;
             this.cbSignalEnabled.Text = "Enable";
             this.cbSignalEnabled.UseVisualStyleBackColor = true;
-            this.cbSignalEnabled.CheckedChanged += new System.EventHandler(this.cbSampleSignalEnabled_CheckedChanged);
+            this.cbSignalEnabled.CheckedChanged += new System.EventHandler(this.cbBodeScopeSignalEnabled_CheckedChanged);
             // 
             // cbSignalAmplitude
             // 

@@ -42,7 +42,7 @@ namespace SupplyAnalyzer
             interrupts._triggerChanged = true;
             interrupts._sampleChanged = true;
             interrupts._frequencyChanged = true;
-            interrupts.setupChanged = true;
+            interrupts._setupChanged = true;
 
             if (!_ignoreEvent && !_loadingFile)
             {

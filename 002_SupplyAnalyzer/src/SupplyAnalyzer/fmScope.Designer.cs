@@ -42,13 +42,13 @@ namespace SupplyAnalyzer
 						impedanceCalculator.CalculateFromMeasuredData(Analyzer.AcInjectionFrequency, fftResult.OutputMagnitude, fftResult.InputMagnitude, fftResult.OutputPhase, fftResult.InputPhase, cbScopeReferenceR.Value);
 						LCR.Calculate(impedanceCalculator.Zmag, impedanceCalculator.Zphase, Analyzer.AcInjectionFrequency);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "|VOUT|", ZalvoRio.MiviVo.ToEngineering(fftResult.OutputMagnitude, 4, "V"), 0);
-						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<VOUT", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(fftResult.OutputPhase, normalize: true), 4, "deg"), 0);
+						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<VOUT", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(fftResult.OutputPhase, limitTo180: true), 4, "deg"), 0);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "|VIN|", ZalvoRio.MiviVo.ToEngineering(fftResult.InputMagnitude, 4, "V"), 0);
-						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<VIN", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(fftResult.InputPhase, normalize: true), 4, "deg"), 0);
+						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<VIN", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(fftResult.InputPhase, limitTo180: true), 4, "deg"), 0);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "|VOUT-VIN|", ZalvoRio.MiviVo.ToEngineering(fftResult.OutputMagnitude - fftResult.InputMagnitude, 4, "V"), 0);
-						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<VOUT-VIN", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(fftResult.OutputPhase - fftResult.InputPhase, normalize: true), 4, "deg"), 0);
+						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<VOUT-VIN", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(fftResult.OutputPhase - fftResult.InputPhase, limitTo180: true), 4, "deg"), 0);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "|Z|", ZalvoRio.MiviVo.ToEngineering(impedanceCalculator.Zmag, 4, "Ohm"), 0);
-						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<Z", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(impedanceCalculator.Zphase, normalize: true), 4, "deg"), 0);
+						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "<Z", ZalvoRio.MiviVo.ToEngineering(ZalvoRio.MiviVo.RadiansToDegrees(impedanceCalculator.Zphase, limitTo180: true), 4, "deg"), 0);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "Ls", ZalvoRio.MiviVo.ToEngineering(LCR.Ls, 4, "H"), 0);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "Cs", ZalvoRio.MiviVo.ToEngineering(LCR.Cs, 4, "F"), 0);
 						ZalvoRio.MiviVo.UpdateTableValue(dgSample, "Rs", ZalvoRio.MiviVo.ToEngineering(LCR.Rs, 4, "Ohm"), 0);
@@ -122,7 +122,7 @@ namespace SupplyAnalyzer
 				{
 					signalChannel = Analyzer.AcLCRSignalChannel;
 				}
-				Analyzer.AcSetScopeFrequencies(currentXRange, edSignalFrequency.Value, doScale: true, signalChannel);
+				Analyzer.AcSetScopeFrequencies(currentXRange, edSignalFrequency.Value, IntegerCycleCount: true, signalChannel);
 			}
 			if (rbScopeLCR.Checked && _servoAmplitude && cbSignalEnabled.Checked)
 			{
@@ -185,8 +185,8 @@ namespace SupplyAnalyzer
 				timeSpan *= factor;
 			}
 			while (iteration <= 10 && totalRange > maxTimeSpan);
-			rlChart2.ScaleX2Axis(0, doScale: false, workOnChannelX: false, minX, maxX, 10);
-			rlChart2.ScaleX2Axis(1, doScale: false, workOnChannelX: false, minX, maxX, 10);
+			rlChart2.ScaleX2Axis(0, autoScale: false, log: false, minX, maxX, 10);
+			rlChart2.ScaleX2Axis(1, autoScale: false, log: false, minX, maxX, 10);
 			rlChart2.Redraw();
 			_ignoreEvent = true;
 			cbBodeScopeTimeBaseRange.SetValue(division);
@@ -318,9 +318,8 @@ namespace SupplyAnalyzer
 				btBodeScopeRunStop_Click(null, null);
 			}
 		}
-		protected override void OnLoad(EventArgs e)
+		private void InitializeChart()
 		{
-			base.OnLoad(e);
 			dgSample.Rows.Add("Aquisition Time", disableString);
 			dgSample.Rows.Add("Sample Frequency", disableString);
 			dgSample.Rows.Add("Signal Frequency", disableString);
@@ -348,8 +347,8 @@ namespace SupplyAnalyzer
 			rlChart2.DataTitleList.Add("Frequency (Hz)");
 			rlChart2.DataTitleList.Add("FFT IN (dB)");
 			rlChart2.DataTitleList.Add("FFT OUT (dB)");
-			rlChart2.SetChartAreaPosition(doScale: false);
-			rlChart2.SetChartInnerPlotPosition(doScale: false, 12f, 12f, 78f, 78f);
+			rlChart2.SetChartAreaPosition(auto: false, 3f, 11f, 85f, 94f);
+			rlChart2.SetChartInnerPlotPosition(auto: false, 12f, 12f, 78f, 78f);
 			rlChart2.AddChartArea("Channel2", "Frequency (Hz)", "OUT (V)", "Time (s)", "FFT OUT (dB)");
 			rlChart2.SetupScopeMode();
 			rlChart2.AddLineSeries(System.Windows.Forms.DataVisualization.Charting.AxisType.Secondary, System.Windows.Forms.DataVisualization.Charting.AxisType.Primary, "IN", "s", "V", 0);
@@ -410,7 +409,7 @@ namespace SupplyAnalyzer
 		{
 			interrupts._sampleChanged = true;
 			interrupts._frequencyChanged = true;
-			interrupts.setupChanged = true;
+			interrupts._setupChanged = true;
 			if (!_ignoreEvent && !_loadingFile)
 			{
 				UpdateScopeTriggerChannel();

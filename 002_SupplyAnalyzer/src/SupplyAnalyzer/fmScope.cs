@@ -120,7 +120,6 @@ namespace SupplyAnalyzer
     public EventHandler<EventArgs> OnCheckSystemStatus = null;  // Used to signal the main form to check status
     public EventHandler<EventArgs> OnUpdateStatusDisplay = null;// Used to signal the main form to update the status display in the status strip
 
-    private IContainer components;
     private Panel pnBodeScopeControl;
     private RLControlPanel pnBodeScopeRun;
     private Button btSingle;
@@ -214,6 +213,7 @@ namespace SupplyAnalyzer
 
       Analyzer = a;
       _statusLabel = StatusLabel;
+      InitializeChart();
       DockControl = new RLFormDock(this, true);
       rbScopeLCR.Visible = false;
       cpScopeLCR.Visible = false;
