@@ -270,6 +270,20 @@ namespace System.Windows.Forms.DataVisualization.Charting
             AxisY = new Axis(this, true, false); AxisY2 = new Axis(this, true, true);
         }
         public ChartArea(string name) : this() { Name = name; }
+        /// <summary>Renaming an area renames it in the series and annotations that name it.</summary>
+        public new string Name
+        {
+            get { return base.Name; }
+            set
+            {
+                if (Chart != null)
+                {
+                    foreach (Series s in Chart.Series.Where(s => s.ChartArea == base.Name)) s.ChartArea = value;
+                    foreach (Annotation a in Chart.Annotations.Where(a => a.ClipToChartArea == base.Name)) a.ClipToChartArea = value;
+                }
+                base.Name = value;
+            }
+        }
 
         public Axis AxisX { get; private set; }
         public Axis AxisX2 { get; private set; }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using RL2000;
+using BrineLix;
+using FenreTo;
 
 namespace SupplyAnalyzer
 {
@@ -14,11 +16,81 @@ namespace SupplyAnalyzer
         private fmDcControl dcControl;
         private fmRL2000Control rl2000Window;
         private TabPage tpDcControl;
+        private DalneRel Analyzer;
+        private fmScope scope;
+        private TabPage tpScope;
 
         public frmSupplyAnalyzerDock()
         {
             InitializeComponent();
+            Analyzer = new DalneRel();
+            InitializeScope();
             InitializeRL2000();
+        }
+
+        /// <summary>
+        /// The scope window is docked as the first tab. The connection timer polls the analyzer;
+        /// its connect events enable the scope, and a Run click starts the loop after the click
+        /// handler has returned.
+        /// </summary>
+        private void InitializeScope()
+        {
+            Analyzer.OnAcMeterConnect += Analyzer_OnAcMeterConnect;
+            Analyzer.OnAcMeterDisconnect += Analyzer_OnAcMeterDisconnect;
+            Analyzer.OnAcProbeConnect += Analyzer_OnAcProbeConnect;
+            Analyzer.OnAcProbeDisconnect += Analyzer_OnAcProbeDisconnect;
+            scope = new fmScope(Analyzer, statusLabel);
+            scope.HelpFileName = Path.Combine(Application.StartupPath, "DalneRel.chm");
+            scope.OnStart += (s, e) => BeginInvoke((MethodInvoker)scope.startMeasurement);
+            scope.OnStop += (s, e) => statusLabel.Text = "Stopped";
+            scope.OnCheckSystemStatus += (s, e) =>
+            {
+                Analyzer.AcMeasureProbeDCVoltageCurrentTemperature();
+                scope.CheckSystemStatus(Analyzer.AcCurrentProbeError);
+            };
+            scope.OnUpdateStatusDisplay += (s, e) => probeStatusLabel.Text = "Probe " + Analyzer.AcCurrentProbeTemperature.ToString("0.0") + " °C  "
+                + Analyzer.DoubleToEngineering(Analyzer.AcCurrentProbeDCCurrent, 3, "A") + "  Vout " + Analyzer.DoubleToEngineering(Analyzer.AcOutputVoltage, 3, "V");
+            tpScope = new TabPage("Scope");
+            scope.DockControl.OnDock += (s, e) => scope.DockControl.DockForm(tabControl, tpScope, 0);
+            scope.DockControl.OnUnDock += (s, e) => scope.DockControl.UnDockForm(tabControl, tpScope);
+            scope.DockControl.DockForm(tabControl, tpScope, 0);
+            connectionTimer.Start();
+        }
+
+        private void connectionTimer_Tick(object sender, EventArgs e)
+        {
+            if (!scope.ScopeInProgress)
+                Analyzer.CheckConnections();
+        }
+
+        private void Analyzer_OnAcMeterConnect(object sender, EventArgs e)
+        {
+            scope.Enable();
+        }
+
+        private void Analyzer_OnAcMeterDisconnect(object sender, EventArgs e)
+        {
+            scope.Disable();
+        }
+
+        private void Analyzer_OnAcProbeConnect(object sender, EventArgs e)
+        {
+            scope.UpdateProbe();
+            scope.Enable();
+        }
+
+        private void Analyzer_OnAcProbeDisconnect(object sender, EventArgs e)
+        {
+            scope.Disable();
+        }
+
+        /// <summary>
+        /// Undocks the window of the selected tab; closing the floating window docks it back.
+        /// </summary>
+        private void undockToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (tabControl.SelectedTab == tpScope)
+                scope.DockControl.TriggerUnDockEvent();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -68,6 +140,7 @@ namespace SupplyAnalyzer
 
         protected override async void OnFormClosing(FormClosingEventArgs e)
         {
+            scope.UserAbort();
             base.OnFormClosing(e);
             await rl2000Window.onProgramClosing();
         }
