@@ -48,6 +48,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool SuppressExceptions { get; set; }
         public event EventHandler AnnotationSelectionChanged;
 
+        /// <summary>Points and axes don't invalidate the chart on change, so Update repaints it all.</summary>
+        public new void Update() { Invalidate(); base.Update(); }
         public void BeginInit() { }
         public void EndInit() { }
 
