@@ -123,10 +123,10 @@ public class ScopeTests
         var chart = Get<RLChart>(scope, "rlChart2");
         var analyzer = Get<DalneRel>(main, "Analyzer");
         double edited = 0;
-        Run(scope, "btRunStop", 4, tick =>
+        Run(scope, "btRunStop", 6, tick =>
         {
-            if (tick == 2) edited = analyzer.AcInjectionFrequency;
-            if (tick == 2) Get<RLTrackBar>(scope, "tbSignalFrequency").Value = 36;
+            if (tick == 3) edited = analyzer.AcInjectionFrequency;
+            if (tick == 3) Get<RLTrackBar>(scope, "tbSignalFrequency").Value = 36;
             if (tick != 1) return;
             var edit = (RLNumEdit)Get<RLEngineeringEdit>(scope, "edSignalFrequency").Controls["NumEdit1"];
             edit.Text = "10";
