@@ -123,9 +123,11 @@ public class ScopeTests
         var chart = Get<RLChart>(scope, "rlChart2");
         var analyzer = Get<DalneRel>(main, "Analyzer");
         double edited = 0;
+        Tuple<double, int, int> trigger = null;
         Run(scope, "btRunStop", 6, tick =>
         {
             if (tick == 3) edited = analyzer.AcInjectionFrequency;
+            if (tick == 3) trigger = Tuple.Create(Sim<double[]>("TrigLevel")[1], Sim<int[]>("TrigCondition")[1], Sim<int>("TrigChannel"));
             if (tick == 3) Get<RLTrackBar>(scope, "tbSignalFrequency").Value = 36;
             if (tick != 1) return;
             var edit = (RLNumEdit)Get<RLEngineeringEdit>(scope, "edSignalFrequency").Controls["NumEdit1"];
@@ -152,9 +154,8 @@ public class ScopeTests
         Assert.InRange(analyzer.AcInjectionFrequency, 30e3, 33e3);
         Assert.Equal(0.05, analyzer.AcInjectionAmplitude, 3);
         Assert.Equal(0.02, Get<RLNumberComboBox>(scope, "cbBodeScopeTriggerLevel").Value, 3);
-        Assert.True(Sim<double[]>("TrigLevel")[1] > 0.1);
-        Assert.Equal(1, Sim<int[]>("TrigCondition")[1]);
-        Assert.Equal(1, Sim<int>("TrigChannel"));
+        Assert.True(trigger.Item1 > 0.1);
+        Assert.Equal(Tuple.Create(1, 1), Tuple.Create(trigger.Item2, trigger.Item3));
         var meter = Get(analyzer, "AcMeter");
         Assert.Equal(16, meter.GetType().GetProperty("FFTAverageCount").GetValue(meter));
         Assert.Equal(1, chart.ScopeChartArea);
