@@ -140,7 +140,15 @@ namespace SupplyAnalyzer
 
         protected override async void OnFormClosing(FormClosingEventArgs e)
         {
-            scope.UserAbort();
+            // Closing inside a run's DoEvents would leave Mono's message loop running: the window
+            // closes again once the run has stopped.
+            if (scope.ScopeInProgress)
+            {
+                e.Cancel = true;
+                scope.OnStop += (s, a) => BeginInvoke((MethodInvoker)Close);
+                scope.UserAbort();
+                return;
+            }
             base.OnFormClosing(e);
             await rl2000Window.onProgramClosing();
         }
