@@ -179,10 +179,12 @@ public class ScopeTests
         Get<RLNumberComboBox>(dc, "cbDcCurrent").Value = 1;
         scope.InvokeCheckSystemStatus();
         Assert.True(enabled.Enabled);
+        Assert.Equal(0, Sim<double[][]>("Dac")[1].Max());
         enabled.Checked = true;
         scope.InvokeCheckSystemStatus();
         Assert.True(dc.CurrentEnabled);
         Assert.Equal(1, analyzer.AcCurrentProbeDCCurrent, 2);
+        Assert.True(Sim<double[][]>("Dac")[1].Min() > 0);
         main.Close();
     }
 

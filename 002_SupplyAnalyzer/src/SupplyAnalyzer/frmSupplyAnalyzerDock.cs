@@ -26,6 +26,7 @@ namespace SupplyAnalyzer
             Analyzer = new DalneRel();
             InitializeScope();
             InitializeRL2000();
+            tabControl.SelectedTab = tpScope;
         }
 
         /// <summary>
