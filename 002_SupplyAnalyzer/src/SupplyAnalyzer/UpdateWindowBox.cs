@@ -273,7 +273,7 @@ namespace SupplyAnalyzer
 						lbServerStatus.Text = "Server Timeout";
 					}
 				}
-				else
+				else if (!error) // a failed download keeps its own message
 				{
 					lbServerStatus.Text = "Server Timeout";
 				}

@@ -8,6 +8,8 @@ namespace SupplyAnalyzer
     /// </summary>
     public partial class frmSupplyAnalyzerDock : Form
     {
+        private UpdateWindowBox updateWindowBox;
+
         public frmSupplyAnalyzerDock()
         {
             InitializeComponent();
@@ -16,6 +18,20 @@ namespace SupplyAnalyzer
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// The server address comes from the LatestVersionInfoLocation setting (the program's .config).
+        /// </summary>
+        private async void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string location = Properties.Settings.Default.LatestVersionInfoLocation;
+            UpdateWindowBox.LatestVersionInfoLocation = location;
+            UpdateWindowBox.LatestVersionWebDirectoryLocation = location.Substring(0, location.LastIndexOf('/') + 1);
+            if (updateWindowBox == null)
+                updateWindowBox = new UpdateWindowBox();
+            updateWindowBox.Show();
+            await updateWindowBox.UpdateProgram();
         }
     }
 }

@@ -10,5 +10,14 @@ namespace SupplyAnalyzer.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://downloads.example/DalneRel/LatestVersion.txt")]
+        public string LatestVersionInfoLocation {
+            get {
+                return ((string)(this["LatestVersionInfoLocation"]));
+            }
+        }
     }
 }
