@@ -396,12 +396,13 @@ namespace EvroRen
                         }
                     }
                     // Get the actual visibility state of the control!
-                    bool realVisiblity = (bool)typeof(Control).GetMethod("GetState", BindingFlags.NonPublic | BindingFlags.Instance).
-                       Invoke(cCurrent, new object[] { 2 });
-                    // The visible state is read through reflection on a non-public Control method
-                    // rather than from the Visible property, and the result is cast straight to
-                    // bool. On load this value is applied after every other property of the
-                    // control.
+                    // The visible state is read through reflection on a non-public Control member
+                    // rather than from the Visible property: GetState(2) on .NET, VisibleInternal
+                    // under Mono (which has no GetState). On load this value is applied after
+                    // every other property of the control.
+                    MethodInfo getState = typeof(Control).GetMethod("GetState", BindingFlags.NonPublic | BindingFlags.Instance);
+                    bool realVisiblity = getState != null ? (bool)getState.Invoke(cCurrent, new object[] { 2 })
+                       : (bool)typeof(Control).GetProperty("VisibleInternal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cCurrent);
                     xmlSerialisedForm.WriteElementString("Visible", realVisiblity.ToString(CultureInfo.InvariantCulture));
                     // Check for Child Controls 
                     if (cCurrent.HasChildren)
