@@ -1197,11 +1197,11 @@ namespace FenreTo
                     (SweepData[k + 1].Frequency >= frequency))
                 {
                     double gainSlope =
-                        Math.Abs((SweepData[k + 1].Gain - SweepData[k].Gain) /
-                                (SweepData[k + 1].Frequency - SweepData[k].Frequency));
+                        (SweepData[k + 1].Gain - SweepData[k].Gain) /
+                                (SweepData[k + 1].Frequency - SweepData[k].Frequency);
                     double phaseSlope =
-                        Math.Abs((SweepData[k + 1].Phase - SweepData[k].Phase) /
-                                (SweepData[k + 1].Frequency - SweepData[k].Frequency));
+                        (SweepData[k + 1].Phase - SweepData[k].Phase) /
+                                (SweepData[k + 1].Frequency - SweepData[k].Frequency);
                     gain = SweepData[k].Gain + ((frequency - SweepData[k].Frequency) * gainSlope);
                     phase = SweepData[k].Phase + ((frequency - SweepData[k].Frequency) * phaseSlope);
                     foundGainPhase = true;
@@ -1873,6 +1873,7 @@ namespace FenreTo
 
         public void SetPSMN9R830MLC()
         {
+            MaximumDCCurrentList.Clear();
             // Note: Maximum DC Current List data is raised 6% to compensate for 
             // adapter board VDS drop on high currents.
             MaximumDCCurrentList.Add(new RLPoint(0.6, 30.0));
@@ -1892,6 +1893,7 @@ namespace FenreTo
             MaximumDCCurrentList.Add(new RLPoint(25.0, 0.8));
             MaximumDCCurrentList.Add(new RLPoint(30.0, 0.7));
 
+            ThermalImpedanceList.Clear();
             ThermalImpedanceList.Add(new RLPoint(1.0E-6, 20.0E-3));
             ThermalImpedanceList.Add(new RLPoint(10.0E-6, 130.0E-3));
             ThermalImpedanceList.Add(new RLPoint(100.0E-6, 380.0E-3));

@@ -43,6 +43,8 @@ namespace RLM2KClass
 
         #region Class Variables
         private const int SineWaveSampleSize = 65535;
+        private const double USECS500 = 500E-6;
+        private const double USECS100 = 100E-6;
 
         private const string CNotConnectedString = "";
         private const string CUnableToOpenString = "";
@@ -578,6 +580,22 @@ namespace RLM2KClass
                 SetBodeIO();
                 aout.setCyclic(0, true);
                 aout.enableChannel(0, true);
+            }
+        }
+
+        public override void InitializeLCRMeasurement()
+        {
+            if (_connected)
+            {
+                ResetW1();
+                SetSuppliesOn(Vdd, Vee);
+
+                SetSampleSize(ScopeSampleSize);
+
+                SetOutputSampleSize(SineWaveSampleSize);
+                SetBodeIO();
+                aout.setCyclic(_lcrChannel, true);
+                aout.enableChannel(_lcrChannel, true);
             }
         }
 
