@@ -3,11 +3,15 @@ using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using BrineLix;
+using FenreTo;
+using RenleRo;
 using SupplyAnalyzer;
 using Xunit;
 
@@ -15,6 +19,11 @@ public class MenuTests
 {
     static ToolStripMenuItem Item(Form main, string text) =>
         main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Text == text);
+
+    static DalneRel Analyzer(frmSupplyAnalyzerDock main) =>
+        (DalneRel)typeof(frmSupplyAnalyzerDock).GetField("Analyzer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+
+    static string Status(Form main) => main.Controls.OfType<StatusStrip>().Single().Items[0].Text;
 
     static string Text(Control form, string name) => form.Controls.Find(name, true)[0].Text;
 
@@ -57,5 +66,46 @@ public class MenuTests
         Assert.Equal(newer + "|Out Of Date|Idle|Stand-in release served from stubs/update-server.", CheckForUpdates(newer));
         Assert.StartsWith(local + "|Up To Date|Idle", CheckForUpdates(local));
         Assert.Equal("-|-|Unable to connect to server.|", CheckForUpdates(null));
+    }
+
+    [Fact]
+    public void SetupReachesTheAnalyzer()
+    {
+        var main = new frmSupplyAnalyzerDock();
+        Item(main, "&Setup").PerformClick();
+        var setup = Application.OpenForms.OfType<SetupDialog>().Single();
+        ((RLTitleComboBox)setup.Controls.Find("cbSampleCount", true)[0]).SelectedIndex = 3;
+        ((RLTitleComboBox)setup.Controls.Find("cbSampleWindow", true)[0]).SelectedIndex = 4;
+        ((RLTitleComboBox)setup.Controls.Find("cbAverageCount", true)[0]).SelectedIndex = 3;
+        DalneRel analyzer = Analyzer(main);
+        Assert.Equal(1024 / 16 / 100.0, analyzer.AcMaximumAquisitionTime);
+        Assert.Equal(RLFFT.WindowType.Flattop, analyzer.AcFFTWindow);
+        Assert.Equal(16, analyzer.AcGainAverageCount);
+        main.Close();
+        setup.Dispose();
+    }
+
+    [Fact]
+    public void CalibrateWritesTheFileTheNextConnectionReads()
+    {
+        string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DalneRel", "DalneRelCalibration.xml");
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, "<Calibration><ID serialNumber=\"" + M2kSimulator.Serial + "\" deviceType=\"M2K\" calibrationDate=\"1/1/2024\"><dacOffset0>2050</dacOffset0></ID></Calibration>");
+        var main = new frmSupplyAnalyzerDock();
+        DalneRel analyzer = Analyzer(main);
+        analyzer.CheckConnections();
+        Item(main, "&Calibrate").PerformClick();
+        Assert.StartsWith("Calibration failed", Status(main));
+        M2kSimulator.Vout = 0;
+        Item(main, "&Calibrate").PerformClick();
+        M2kSimulator.Vout = 5.0;
+        Assert.Equal("Calibration complete", Status(main));
+        analyzer.AcSetCalibrationData(new CalibrationDataClass());
+        M2kSimulator.Plugged = false;
+        analyzer.CheckConnections();
+        M2kSimulator.Plugged = true;
+        analyzer.CheckConnections();
+        Assert.Equal(2048, analyzer.AcGetCalibrationData().dacOffset[0]);
+        main.Close();
     }
 }

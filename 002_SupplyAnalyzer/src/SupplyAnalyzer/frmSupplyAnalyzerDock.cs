@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using RL2000;
+using FenreTo;
+using RenleRo;
 
 namespace SupplyAnalyzer
 {
@@ -15,10 +17,14 @@ namespace SupplyAnalyzer
         private fmDcControl dcControl;
         private fmRL2000Control rl2000Window;
         private TabPage tpDcControl;
+        private DalneRel Analyzer;
+        private SetupDialog setupDialog;
 
         public frmSupplyAnalyzerDock()
         {
             InitializeComponent();
+            Analyzer = new DalneRel();
+            InitializeSetup();
             InitializeRL2000();
         }
 
@@ -71,6 +77,40 @@ namespace SupplyAnalyzer
         {
             base.OnFormClosing(e);
             await rl2000Window.onProgramClosing();
+        }
+
+        /// <summary>
+        /// The one Setup dialog hides itself on close; its values go to the analyzer on each change.
+        /// </summary>
+        private void InitializeSetup()
+        {
+            setupDialog = new SetupDialog();
+            setupDialog.Owner = this;
+            setupDialog.ValueChange += setupDialog_ValueChange;
+        }
+
+        private void setupDialog_ValueChange(object sender, EventArgs e)
+        {
+            Analyzer.AcSetSampleSize(setupDialog.SampleCount);
+            Analyzer.AcFFTWindow = (RLFFT.WindowType)setupDialog.WindowIndex;
+            Analyzer.AcSetGainAverageCount(setupDialog.AverageCount);
+        }
+
+        private void setupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setupDialog.Show();
+        }
+
+        /// <summary>
+        /// Calibration needs the probe connected and the output at most 0.3 V; the file is written
+        /// only when it succeeds and is read on the next connection.
+        /// </summary>
+        private void calibrateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (Analyzer.AcMeterConnected && Analyzer.AcRunCompleteCalibration() && Analyzer.AcWriteCalibrationToFile())
+                statusLabel.Text = "Calibration complete";
+            else
+                statusLabel.Text = "Calibration failed: connect the probe and bring the output below 0.3 V";
         }
 
         /// <summary>
