@@ -54,7 +54,7 @@ public class MenuTests
         string result = string.Join("|", new[] { "lbServerVersion", "lbLocalStatus", "lbServerStatus", "tbVersionDescription" }.Select(n => Text(box, n)));
         server.Close();
         box.Dispose();
-        main.Close();
+        main.Dispose();
         return result;
     }
 
@@ -81,7 +81,7 @@ public class MenuTests
         Assert.Equal(1024 / 16 / 100.0, analyzer.AcMaximumAquisitionTime);
         Assert.Equal(RLFFT.WindowType.Flattop, analyzer.AcFFTWindow);
         Assert.Equal(16, analyzer.AcGainAverageCount);
-        main.Close();
+        main.Dispose();
         setup.Dispose();
     }
 
@@ -106,6 +106,6 @@ public class MenuTests
         M2kSimulator.Plugged = true;
         analyzer.CheckConnections();
         Assert.Equal(2048, analyzer.AcGetCalibrationData().dacOffset[0]);
-        main.Close();
+        main.Dispose();
     }
 }
