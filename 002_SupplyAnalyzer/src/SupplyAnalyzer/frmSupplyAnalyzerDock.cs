@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using RL2000;
 using FenreTo;
 using RenleRo;
+using EvroRen;
 
 namespace SupplyAnalyzer
 {
@@ -44,7 +46,7 @@ namespace SupplyAnalyzer
             rl2000Driver.DeviceCountChanged += rl2000Driver_DeviceCountChanged;
             dcControl = new fmDcControl(rl2000Driver, statusLabel);
             dcControl.HelpFileName = helpFileName;
-            tpDcControl = new TabPage(dcControl.Text);
+            tpDcControl = new TabPage(dcControl.Text) { Name = "tpDcControl" }; // Open Setup finds the page by name
             dcControl.DockControl.DockForm(tabControl, tpDcControl, tabControl.TabPages.Count);
             rl2000Window = new fmRL2000Control(rl2000Driver, statusLabel);
             rl2000Window.HelpFileName = helpFileName;
@@ -77,6 +79,38 @@ namespace SupplyAnalyzer
         {
             base.OnFormClosing(e);
             await rl2000Window.onProgramClosing();
+        }
+
+        private void saveSetupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Setup File|*.xml" })
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    SaveSetup(dialog.FileName);
+        }
+
+        private async void openSetupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Setup File|*.xml" })
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    await OpenSetup(dialog.FileName);
+        }
+
+        /// <summary>
+        /// Writes the controls of the main window and its docked windows to the file.
+        /// </summary>
+        public void SaveSetup(string fileName)
+        {
+            RLFormSerializer.Serialise(this, fileName);
+        }
+
+        /// <summary>
+        /// The windows mute their change handling while the saved control values are put back.
+        /// </summary>
+        public async Task OpenSetup(string fileName)
+        {
+            await rl2000Window.FileAboutToOpen();
+            RLFormSerializer.Deserialise(this, fileName);
+            rl2000Window.FileOpened();
         }
 
         /// <summary>
