@@ -459,7 +459,7 @@ namespace SupplyAnalyzer
             Application.DoEvents();
             voutLabel.Text = Analyzer.AcOutputVoltage.ToString(CultureInfo.InvariantCulture);
             // Chart and control events are suppressed while the sweep is running. The flag is
-            // cleared only on the success path.
+            // cleared when the sweep ends, whether it succeeded or not.
             _ignoreEvent = true;
 
             if (tcTransientSetup.SelectedIndex == 1)
@@ -651,7 +651,6 @@ namespace SupplyAnalyzer
                 Application.DoEvents();
                 // The pause leaves the status text readable before annotations redraw.
                 Thread.Sleep(1000);
-                _ignoreEvent = false;
             }
             else
             {
@@ -666,6 +665,7 @@ namespace SupplyAnalyzer
                 Application.DoEvents();
                 Thread.Sleep(1000);
             }
+            _ignoreEvent = false;
 
             DrawAnnotations(success);
             Thread.Sleep(1000);

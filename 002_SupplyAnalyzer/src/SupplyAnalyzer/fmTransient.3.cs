@@ -34,7 +34,7 @@ namespace SupplyAnalyzer
 			rlChart3.SetYOffsetValue(0);
 			rlChart3.SetY2OffsetValue(0);
 
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Current)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Current)
 			{
 				rlChart3.ShowYTrigger(true);
 				rlChart3.ShowY2Trigger(false);
@@ -272,24 +272,24 @@ namespace SupplyAnalyzer
 		void UpdateCurrentTrigger()
 		{
 			// if Autolevel & Current trigger, set middle value as default.
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Current && cbAutoLevel.Checked && tcTransientSetup.SelectedIndex == (int)Analyzer.TransientSetupPage.Current)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Current && cbAutoLevel.Checked && tcTransientSetup.SelectedIndex == 0)
 			{
 				// if autolevel is checked and value is not between min and max, change to middle value.
 				double currentTriggerValue = cbTransientTriggerLevel.Value;
 
 				double currentTriggerMin = cbTransientCurrent1.Value;
 				double currentTriggerMax = cbTransientCurrent2.Value;
-				if (currentTriggerValue < (1.01 * currentTriggerMin) || (currentTriggerValue > .09 * currentTriggerMax))
+				if (currentTriggerValue < (1.01 * currentTriggerMin) || (currentTriggerValue > .99 * currentTriggerMax))
 				{
 					double middle = (currentTriggerMin + currentTriggerMax) / 2.0;
 					cbTransientTriggerLevel.Value = middle;
 				}
 			}
 
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Voltage && cbAutoLevel.Checked)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Vout && cbAutoLevel.Checked)
 			{
 				double triggerValue = cbTransientTriggerLevel.Value;
-				if (cbTransientTriggerEdge.SelectedIndex == (int)Analyzer.TriggerEdges.Rising)
+				if (cbTransientTriggerEdge.SelectedIndex == (int)FenreTo.AcTriggerSlope.Rising)
 				{
 					cbTransientTriggerLevel.Value = 0.02;
 				}
@@ -806,7 +806,7 @@ namespace SupplyAnalyzer
 
 		void UpdateYTriggerMarkers()
 		{
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Current)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Current)
 			{
 				rlChart3.SetYTriggerValue(cbTransientTriggerLevel.Value);
 				rlChart3.ShowYTrigger(true);
@@ -827,7 +827,7 @@ namespace SupplyAnalyzer
 		/// </summary>
 		void UpdateTrigger()
 		{
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Current)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Current)
 			{
 				_transientTriggerVoltageIndex = cbTransientTriggerLevel.SelectedIndex;
 				_transientTriggerVoltageEdge = cbTransientTriggerEdge.SelectedIndex;
@@ -1092,7 +1092,7 @@ namespace SupplyAnalyzer
 		{
 			_ignoreEvent = true;
 			cbTransientOutputVoltageOffset.SetValue(Math.Round(e.Y2Div, 1));
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Current)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Current)
 			{
 				rlChart3.SetYTriggerValue(cbTransientTriggerLevel.Value);
 			}
@@ -1127,7 +1127,7 @@ namespace SupplyAnalyzer
 		/// </summary>
 		void cbTransientTriggerLevel_SelectedIndexChange(object sender, EventArgs e)
 		{
-			if (cbTransientTriggerChannel.SelectedIndex == (int)Analyzer.TriggerChannels.Current)
+			if (cbTransientTriggerChannel.SelectedIndex == (int)FenreTo.AcTriggerSource.Current)
 			{
 				rlChart3.SetYTriggerValue(cbTransientTriggerLevel.Value);
 			}

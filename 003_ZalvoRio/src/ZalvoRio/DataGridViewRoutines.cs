@@ -210,7 +210,7 @@ namespace ZalvoRio
                             appendString = itemString.ToString();
 
 
-                            // Tab between cells, none after the last, one CRLF per row. This is
+                            // Tab between cells, none after the last, one newline per row. This is
                             // the format ParseFileText reads back on paste.
                             if (dataGridColumn.Index < dg.Columns.Count - 1)
                             { appendString += "\t"; }
@@ -337,11 +337,11 @@ namespace ZalvoRio
                 {
                     noText = true;
                 }
-                else if (fileText.Contains('\r') && fileText.Contains('\n'))
+                else if (fileText.Contains('\n'))
                 {
                     isOK = true;
 
-                    // Splitting on '\n' and trimming '\r' handles CRLF lines. Empty pieces, such
+                    // Splitting on '\n' and trimming '\r' handles LF and CRLF lines. Empty pieces, such
                     // as the one after a trailing newline, are skipped.
                     string[] strArray = fileText.Split('\n');
                     for (int index1 = 0; index1 < strArray.Length; ++index1)
@@ -441,7 +441,7 @@ namespace ZalvoRio
 
             cbText = System.Windows.Forms.Clipboard.GetText();
             // Pasting appends at the current row without clearing. The clipboard text follows the
-            // same rules as a file: CRLF lines split by tab or comma.
+            // same rules as a file: lines split by tab or comma.
             ParseFileText(cbText, false);
            
         }
