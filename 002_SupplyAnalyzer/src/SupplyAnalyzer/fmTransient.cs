@@ -248,8 +248,6 @@ namespace SupplyAnalyzer
         {
             InitializeComponent();
 
-            DockControl = new RLFormDock(this, true);
-
             dg = new DataGridViewRoutines();
             // The row routines operate on the piecewise-linear load table.
             dg.DataGrid = dgPWL;
@@ -505,6 +503,10 @@ namespace SupplyAnalyzer
             dgTransientResults.Rows.Add(new object[] { waveform, "Tsettle-LH", disableString });
             dgTransientResults.Rows.Add(new object[] { waveform, "Tsettle-HL", disableString });
             dgTransientResults.Rows.Add(new object[] { waveform.ToString(), "Fsample", disableString });
+
+            // Made last: the dock shows the form, and Mono raises Shown at once, whose handler
+            // draws the annotations made above.
+            DockControl = new RLFormDock(this, true);
         }
         private void AddDummyData()
         {
