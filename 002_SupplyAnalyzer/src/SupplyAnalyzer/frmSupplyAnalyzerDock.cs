@@ -24,6 +24,13 @@ namespace SupplyAnalyzer
         private SetupDialog setupDialog;
         private fmScope scope;
         private TabPage tpScope;
+        private fmTransient transient;
+        private TabPage tpTransient;
+        /// <summary>
+        /// Set from the transient window's OnStart to its OnStop, so the connection poll stays off
+        /// the instrument while the measurement runs.
+        /// </summary>
+        private bool transientInProgress;
 
         public frmSupplyAnalyzerDock()
         {
@@ -32,6 +39,7 @@ namespace SupplyAnalyzer
             InitializeSetup();
             InitializeScope();
             InitializeRL2000();
+            InitializeTransient();
         }
 
         /// <summary>
@@ -63,31 +71,58 @@ namespace SupplyAnalyzer
             connectionTimer.Start();
         }
 
+        private void InitializeTransient()
+        {
+            transient = new fmTransient(Analyzer, statusLabel);
+            transient.HelpFileName = System.IO.Path.Combine(Application.StartupPath, "DalneRel.chm");
+            transient.OnStart += transient_OnStart;
+            transient.OnStop += transient_OnStop;
+            tpTransient = new TabPage("Transient");
+            transient.DockControl.DockForm(tabControl, tpTransient, 1);
+        }
+
         private void connectionTimer_Tick(object sender, EventArgs e)
         {
-            if (!scope.ScopeInProgress)
+            if (!scope.ScopeInProgress && !transientInProgress)
                 Analyzer.CheckConnections();
+        }
+
+        private void transient_OnStart(object sender, EventArgs e)
+        {
+            transientInProgress = true;
+            transient.StartMeasurement();
+        }
+
+        private void transient_OnStop(object sender, EventArgs e)
+        {
+            transientInProgress = false;
         }
 
         private void Analyzer_OnAcMeterConnect(object sender, EventArgs e)
         {
             scope.Enable();
+            transient.UpdateTransientSetup();
+            transient.Enable();
         }
 
         private void Analyzer_OnAcMeterDisconnect(object sender, EventArgs e)
         {
             scope.Disable();
+            transient.Disable();
         }
 
         private void Analyzer_OnAcProbeConnect(object sender, EventArgs e)
         {
             scope.UpdateProbe();
             scope.Enable();
+            transient.UpdateTransientSetup();
+            transient.Enable();
         }
 
         private void Analyzer_OnAcProbeDisconnect(object sender, EventArgs e)
         {
             scope.Disable();
+            transient.Disable();
         }
 
         /// <summary>
