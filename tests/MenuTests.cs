@@ -108,4 +108,26 @@ public class MenuTests
         Assert.Equal(2048, analyzer.AcGetCalibrationData().dacOffset[0]);
         main.Dispose();
     }
+
+    [Fact]
+    public void SaveThenOpenSetupRestoresControlValues()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "MenuTestsSetup.xml");
+        var main = new frmSupplyAnalyzerDock();
+        main.Show();
+        var amplitude = (RLNumberComboBox)main.Controls.Find("cbSignalAmplitude", true).Single();
+        var current = (RLNumberComboBox)main.Controls.Find("cbTransientCurrent2", true).Single();
+        amplitude.Value = 0.05;
+        current.SelectedIndex = 17; // 2 A
+        main.SaveSetup(file);
+        main.Dispose();
+        main = new frmSupplyAnalyzerDock();
+        main.Show();
+        Task open = main.OpenSetup(file);
+        while (!open.IsCompleted)
+            Application.DoEvents();
+        Assert.Equal(0.05, ((RLNumberComboBox)main.Controls.Find("cbSignalAmplitude", true).Single()).Value);
+        Assert.Equal(2.0, ((RLNumberComboBox)main.Controls.Find("cbTransientCurrent2", true).Single()).Value);
+        main.Dispose();
+    }
 }

@@ -48,6 +48,7 @@ namespace SupplyAnalyzer
             _timer = new Timer();
             _timer.Interval = 1000;
             _timer.Tick += OnTimerEvent;
+            _timerCompletionSource.SetResult(true); // no tick has run yet, so nothing to wait for
             _timer.Enabled = true;
 
             // Hide RL2000 Information Dialog Box.

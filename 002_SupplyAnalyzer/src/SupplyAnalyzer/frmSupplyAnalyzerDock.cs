@@ -64,7 +64,7 @@ namespace SupplyAnalyzer
             };
             scope.OnUpdateStatusDisplay += (s, e) => probeStatusLabel.Text = "Probe " + Analyzer.AcCurrentProbeTemperature.ToString("0.0") + " °C  "
                 + Analyzer.DoubleToEngineering(Analyzer.AcCurrentProbeDCCurrent, 3, "A") + "  Vout " + Analyzer.DoubleToEngineering(Analyzer.AcOutputVoltage, 3, "V");
-            tpScope = new TabPage("Scope");
+            tpScope = new TabPage("Scope") { Name = "tpScope" };
             scope.DockControl.OnDock += (s, e) => scope.DockControl.DockForm(tabControl, tpScope, 0);
             scope.DockControl.OnUnDock += (s, e) => scope.DockControl.UnDockForm(tabControl, tpScope);
             scope.DockControl.DockForm(tabControl, tpScope, 0);
@@ -77,7 +77,7 @@ namespace SupplyAnalyzer
             transient.HelpFileName = System.IO.Path.Combine(Application.StartupPath, "DalneRel.chm");
             transient.OnStart += transient_OnStart;
             transient.OnStop += transient_OnStop;
-            tpTransient = new TabPage("Transient");
+            tpTransient = new TabPage("Transient") { Name = "tpTransient" };
             transient.DockControl.DockForm(tabControl, tpTransient, 1);
         }
 
@@ -150,7 +150,7 @@ namespace SupplyAnalyzer
             rl2000Driver.DeviceCountChanged += rl2000Driver_DeviceCountChanged;
             dcControl = new fmDcControl(rl2000Driver, statusLabel);
             dcControl.HelpFileName = helpFileName;
-            tpDcControl = new TabPage(dcControl.Text) { Name = "tpDcControl" }; // Open Setup finds the page by name
+            tpDcControl = new TabPage(dcControl.Text) { Name = "tpDcControl" };
             dcControl.DockControl.DockForm(tabControl, tpDcControl, tabControl.TabPages.Count);
             rl2000Window = new fmRL2000Control(rl2000Driver, statusLabel);
             rl2000Window.HelpFileName = helpFileName;
@@ -209,12 +209,17 @@ namespace SupplyAnalyzer
         }
 
         /// <summary>
-        /// The windows mute their change handling while the saved control values are put back.
+        /// The windows mute their change handling while the saved control values are put back;
+        /// the tab pages are found by name.
         /// </summary>
         public async Task OpenSetup(string fileName)
         {
+            scope.FileAboutToOpen();
+            transient.FileAboutToOpen();
             await rl2000Window.FileAboutToOpen();
             RLFormSerializer.Deserialise(this, fileName);
+            scope.FileOpened();
+            transient.FileOpened();
             rl2000Window.FileOpened();
         }
 
