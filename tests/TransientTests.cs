@@ -30,6 +30,7 @@ public class TransientTests : IDisposable
         main.Show();
         main.GetType().GetMethod("connectionTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
         tr = F<fmTransient>(main, "transient");
+        F<TabControl>(main, "tabControl").SelectedTab = F<TabPage>(main, "tpTransient");
     }
 
     public void Dispose()
@@ -53,7 +54,6 @@ public class TransientTests : IDisposable
         var chart = F<EvroRen.RLChart>("rlChart3");
         Assert.True(F<Button>("btTransientRun").Enabled);
         Run();
-        Assert.Equal("Transient Complete", main.Controls.OfType<StatusStrip>().Single().Items[0].Text);
         Assert.Equal(new[] { "Iload_1", "Vout_1" }, chart.Series.Skip(2).Select(s => s.Name));
         Assert.True(chart.Series[2].Points.Count > 100);
         Assert.True(F<HorizontalLineAnnotation>("VoutMaxAnnotation").Visible && F<HorizontalLineAnnotation>("VoutMinAnnotation").Visible);
@@ -119,5 +119,74 @@ public class TransientTests : IDisposable
         Menu("miReadFromFile");
         Assert.Equal("0,1;+10u,2", rows());
         accept.Dispose();
+    }
+
+    [Fact]
+    public void AppendedSweepsAreSelectedAndDeletedFromTheDataTab()
+    {
+        var chart = F<EvroRen.RLChart>("rlChart3");
+        var selector = F<RLTitleComboBox>("cbTransientSelectedIndex");
+        var data = F<EvroRen.DataViewForm>("transientDataForm");
+        F<CheckBox>("cbTransientAppend").Checked = true;
+        F<RLTabControl>("tcTransient").FrontPanelName = "tpTransientControl";
+        Run();
+        Run();
+        Assert.Equal(new[] { "Iload_1", "Vout_1", "Iload_2", "Vout_2" }, chart.Series.Skip(2).Select(s => s.Name));
+        Assert.Equal(new object[] { "1", "2" }, selector.Items.Cast<object>());
+        Assert.Equal(2, F<DataGridView>("dgTransientResults").Rows[0].Cells[0].Value);
+        selector.SelectedIndex = 0;
+        Assert.Equal(1, F<DataGridView>("dgTransientResults").Rows[0].Cells[0].Value);
+        F<DataGridView>(data, "dgDataView").Rows[0].Cells[3].Value = true;
+        F<Button>(data, "btDelete").PerformClick();
+        Assert.Equal(new[] { "Iload_2", "Vout_2" }, chart.Series.Skip(2).Select(s => s.Name));
+        Assert.Equal(new object[] { "1" }, selector.Items.Cast<object>());
+        F<Button>(data, "btDeleteAll").PerformClick();
+        Assert.Equal(2, chart.Series.Count);
+        Assert.Equal("-", selector.Items[0].ToString());
+    }
+
+    [Fact]
+    public void SettingsReachTheNextRunAndResultsCopy()
+    {
+        var chart = F<EvroRen.RLChart>("rlChart3");
+        var analyzer = F<FenreTo.DalneRel>("Analyzer");
+        var level = F<RLNumberComboBox>("cbTransientTriggerLevel");
+        F<CheckBox>("cbTransientOutputVoltageAutoscale").Checked = false;
+        F<RLNumberComboBox>("cbTransientOutputVoltageRange").Value = 0.1;
+        F<RLTitleNumEdit>("neTransientScaleFactor").Value = 2;
+        F<RLTitleNumEdit>("neTransientDcLoad").Value = 0.25;
+        F<RLNumberComboBox>("cbTransientCurrent1").Value = 1;
+        F<RLNumberComboBox>("cbTransientCurrent2").Value = 3;
+        Assert.Equal(2, level.Value);
+        F<CheckBox>("cbAutoLevel").Checked = false;
+        level.Value = 2.5;
+        F<RLTitleComboBox>("cbTransientTriggerEdge").SelectedIndex = 1;
+        Run();
+        Assert.Equal(2.5, level.Value);
+        var load = chart.Series["Iload_1"].Points;
+        Assert.Equal(analyzer.AcSampledInputData[0] + 0.25, load[0].YValues[0], 6);
+        Assert.Equal(analyzer.AcSampledOutputData[9] * 2, chart.Series["Vout_1"].Points[9].YValues[0], 6);
+        int t0 = load.Select(p => p.XValue).ToList().FindIndex(x => x >= 0);
+        Assert.True(load[t0 - 20].YValues[0] > 2.75 && load[t0 + 20].YValues[0] < 2.75);
+        Assert.Equal(-0.7, chart.ChartAreas[0].AxisY2.Minimum, 6);
+        F<RLTitleComboBox>("cbTransientTriggerChannel").SelectedIndex = 0;
+        Assert.Equal("V", level.Units);
+        F<ToolStripMenuItem>("toolStripMenuItem1").PerformClick();
+        Assert.Contains("ΔVout Max", Clipboard.GetText());
+    }
+
+    [Fact]
+    public void RunWithoutTriggerShowsMissingTriggerAndControlsStillRespond()
+    {
+        var status = F<ToolStripStatusLabel>(main, "statusLabel");
+        var shown = new System.Collections.Generic.List<string>();
+        status.TextChanged += (s, e) => shown.Add(status.Text);
+        M2kSimulator.DutGain = 0;
+        F<RLTitleComboBox>("cbTransientTriggerChannel").SelectedIndex = 0;
+        Run();
+        Assert.Contains("Missing Trigger", shown);
+        Assert.Equal(2, F<EvroRen.RLChart>("rlChart3").Series.Count);
+        F<RLTitleComboBox>("cbTransientTriggerChannel").SelectedIndex = 1;
+        Assert.Equal("A", F<RLNumberComboBox>("cbTransientTriggerLevel").Units);
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using RL2000;
+using BrineLix;
 using FenreTo;
 
 namespace SupplyAnalyzer
@@ -9,13 +12,18 @@ namespace SupplyAnalyzer
     /// </summary>
     public partial class frmSupplyAnalyzerDock : Form
     {
+        private RL2000Driver rl2000Driver;
+        private fmDcControl dcControl;
+        private fmRL2000Control rl2000Window;
+        private TabPage tpDcControl;
         private DalneRel Analyzer;
+        private fmScope scope;
+        private TabPage tpScope;
         private fmTransient transient;
         private TabPage tpTransient;
-        private System.Windows.Forms.Timer connectionTimer;
         /// <summary>
         /// Set from the transient window's OnStart to its OnStop, so the connection poll stays off
-        /// the instrument while the measurement runs.
+        /// the instrument while the transient runs.
         /// </summary>
         private bool transientInProgress;
 
@@ -23,68 +31,159 @@ namespace SupplyAnalyzer
         {
             InitializeComponent();
             Analyzer = new DalneRel();
+            InitializeScope();
+            InitializeTransient();
+            InitializeRL2000();
+            tabControl.SelectedTab = tpScope;
+        }
+
+        /// <summary>
+        /// The scope window is docked as the first tab. The connection timer polls the analyzer;
+        /// its connect events enable the scope, and a Run click starts the loop after the click
+        /// handler has returned.
+        /// </summary>
+        private void InitializeScope()
+        {
             Analyzer.OnAcMeterConnect += Analyzer_OnAcMeterConnect;
             Analyzer.OnAcMeterDisconnect += Analyzer_OnAcMeterDisconnect;
             Analyzer.OnAcProbeConnect += Analyzer_OnAcProbeConnect;
             Analyzer.OnAcProbeDisconnect += Analyzer_OnAcProbeDisconnect;
-
-            transient = new fmTransient(Analyzer, statusLabel);
-            transient.HelpFileName = System.IO.Path.Combine(Application.StartupPath, "DalneRel.chm");
-            transient.OnStart += transient_OnStart;
-            transient.OnStop += transient_OnStop;
-            tpTransient = new TabPage("Transient");
-            transient.DockControl.DockForm(tabControl, tpTransient, 1);
-
-            connectionTimer = new System.Windows.Forms.Timer();
-            connectionTimer.Interval = 1000;
-            connectionTimer.Tick += connectionTimer_Tick;
-            connectionTimer.Enabled = true;
+            scope = new fmScope(Analyzer, statusLabel);
+            scope.HelpFileName = Path.Combine(Application.StartupPath, "DalneRel.chm");
+            scope.OnStart += (s, e) => BeginInvoke((MethodInvoker)scope.startMeasurement);
+            scope.OnStop += (s, e) => statusLabel.Text = "Stopped";
+            scope.OnCheckSystemStatus += (s, e) =>
+            {
+                Analyzer.AcMeasureProbeDCVoltageCurrentTemperature();
+                scope.CheckSystemStatus(Analyzer.AcCurrentProbeError);
+            };
+            scope.OnUpdateStatusDisplay += (s, e) => probeStatusLabel.Text = "Probe " + Analyzer.AcCurrentProbeTemperature.ToString("0.0") + " °C  "
+                + Analyzer.DoubleToEngineering(Analyzer.AcCurrentProbeDCCurrent, 3, "A") + "  Vout " + Analyzer.DoubleToEngineering(Analyzer.AcOutputVoltage, 3, "V");
+            tpScope = new TabPage("Scope");
+            scope.DockControl.OnDock += (s, e) => scope.DockControl.DockForm(tabControl, tpScope, 0);
+            scope.DockControl.OnUnDock += (s, e) => scope.DockControl.UnDockForm(tabControl, tpScope);
+            scope.DockControl.DockForm(tabControl, tpScope, 0);
+            connectionTimer.Start();
         }
 
         private void connectionTimer_Tick(object sender, EventArgs e)
         {
-            if (!transientInProgress)
-            {
+            if (!scope.ScopeInProgress && !transientInProgress)
                 Analyzer.CheckConnections();
-            }
         }
 
-        private void transient_OnStart(object sender, EventArgs e)
+        /// <summary>
+        /// The transient window is docked as the second tab. Its Run click raises OnStart, which
+        /// runs the transient; the window raises OnStop when it is done and has set the status.
+        /// </summary>
+        private void InitializeTransient()
         {
-            transientInProgress = true;
-            transient.StartMeasurement();
-        }
-
-        private void transient_OnStop(object sender, EventArgs e)
-        {
-            transientInProgress = false;
+            transient = new fmTransient(Analyzer, statusLabel);
+            transient.HelpFileName = Path.Combine(Application.StartupPath, "DalneRel.chm");
+            transient.OnStart += (s, e) =>
+            {
+                transientInProgress = true;
+                transient.StartMeasurement();
+            };
+            transient.OnStop += (s, e) => transientInProgress = false;
+            tpTransient = new TabPage("Transient");
+            transient.DockControl.DockForm(tabControl, tpTransient, 1);
         }
 
         private void Analyzer_OnAcMeterConnect(object sender, EventArgs e)
         {
+            scope.Enable();
             transient.UpdateTransientSetup();
             transient.Enable();
         }
 
         private void Analyzer_OnAcMeterDisconnect(object sender, EventArgs e)
         {
+            scope.Disable();
             transient.Disable();
         }
 
         private void Analyzer_OnAcProbeConnect(object sender, EventArgs e)
         {
+            scope.UpdateProbe();
+            scope.Enable();
             transient.UpdateTransientSetup();
             transient.Enable();
         }
 
         private void Analyzer_OnAcProbeDisconnect(object sender, EventArgs e)
         {
+            scope.Disable();
             transient.Disable();
+        }
+
+        /// <summary>
+        /// Undocks the window of the selected tab; closing the floating window docks it back.
+        /// </summary>
+        private void undockToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (tabControl.SelectedTab == tpScope)
+                scope.DockControl.TriggerUnDockEvent();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// One driver serves the docked DC Control tab and the RL2000 window of the Windows menu.
+        /// The RL2000 window's timer polls the meters; the driver's count changes reach both.
+        /// </summary>
+        private void InitializeRL2000()
+        {
+            string helpFileName = Path.Combine(Application.StartupPath, "DalneRel.chm");
+            rl2000Driver = new RL2000Driver();
+            rl2000Driver.DeviceCountChanged += rl2000Driver_DeviceCountChanged;
+            dcControl = new fmDcControl(rl2000Driver, statusLabel);
+            dcControl.HelpFileName = helpFileName;
+            tpDcControl = new TabPage(dcControl.Text);
+            dcControl.DockControl.DockForm(tabControl, tpDcControl, tabControl.TabPages.Count);
+            rl2000Window = new fmRL2000Control(rl2000Driver, statusLabel);
+            rl2000Window.HelpFileName = helpFileName;
+            rl2000Window.Owner = this;
+        }
+
+        private void rl2000Driver_DeviceCountChanged(object sender, int oldCount)
+        {
+            if (rl2000Driver.DeviceCount > oldCount)
+            {
+                rl2000Window.OnDeviceConnected();
+                dcControl.OnDeviceConnected();
+            }
+            else
+            {
+                rl2000Window.OnDeviceDisconnected();
+                dcControl.OnDeviceDisconnected();
+            }
+        }
+
+        /// <summary>
+        /// The RL2000 window has no close box, so the checked menu item shows and hides it.
+        /// </summary>
+        private void rl2000ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            rl2000Window.Visible = rl2000ToolStripMenuItem.Checked;
+        }
+
+        protected override async void OnFormClosing(FormClosingEventArgs e)
+        {
+            // Closing inside a run's DoEvents would leave Mono's message loop running: the window
+            // closes again once the run has stopped.
+            if (scope.ScopeInProgress)
+            {
+                e.Cancel = true;
+                scope.OnStop += (s, a) => BeginInvoke((MethodInvoker)Close);
+                scope.UserAbort();
+                return;
+            }
+            base.OnFormClosing(e);
+            await rl2000Window.onProgramClosing();
         }
     }
 }
