@@ -28,7 +28,7 @@ namespace SupplyAnalyzer
         private TabPage tpTransient;
         /// <summary>
         /// Set from the transient window's OnStart to its OnStop, so the connection poll stays off
-        /// the instrument while the measurement runs.
+        /// the instrument while the transient runs.
         /// </summary>
         private bool transientInProgress;
 
@@ -38,8 +38,8 @@ namespace SupplyAnalyzer
             Analyzer = new DalneRel();
             InitializeSetup();
             InitializeScope();
-            InitializeRL2000();
             InitializeTransient();
+            InitializeRL2000();
             tabControl.SelectedTab = tpScope;
         }
 
@@ -72,31 +72,28 @@ namespace SupplyAnalyzer
             connectionTimer.Start();
         }
 
-        private void InitializeTransient()
-        {
-            transient = new fmTransient(Analyzer, statusLabel);
-            transient.HelpFileName = System.IO.Path.Combine(Application.StartupPath, "DalneRel.chm");
-            transient.OnStart += transient_OnStart;
-            transient.OnStop += transient_OnStop;
-            tpTransient = new TabPage("Transient") { Name = "tpTransient" };
-            transient.DockControl.DockForm(tabControl, tpTransient, 1);
-        }
-
         private void connectionTimer_Tick(object sender, EventArgs e)
         {
             if (!scope.ScopeInProgress && !transientInProgress)
                 Analyzer.CheckConnections();
         }
 
-        private void transient_OnStart(object sender, EventArgs e)
+        /// <summary>
+        /// The transient window is docked as the second tab. Its Run click raises OnStart, which
+        /// runs the transient; the window raises OnStop when it is done and has set the status.
+        /// </summary>
+        private void InitializeTransient()
         {
-            transientInProgress = true;
-            transient.StartMeasurement();
-        }
-
-        private void transient_OnStop(object sender, EventArgs e)
-        {
-            transientInProgress = false;
+            transient = new fmTransient(Analyzer, statusLabel);
+            transient.HelpFileName = Path.Combine(Application.StartupPath, "DalneRel.chm");
+            transient.OnStart += (s, e) =>
+            {
+                transientInProgress = true;
+                transient.StartMeasurement();
+            };
+            transient.OnStop += (s, e) => transientInProgress = false;
+            tpTransient = new TabPage("Transient") { Name = "tpTransient" };
+            transient.DockControl.DockForm(tabControl, tpTransient, 1);
         }
 
         private void Analyzer_OnAcMeterConnect(object sender, EventArgs e)
