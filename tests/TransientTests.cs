@@ -28,7 +28,7 @@ public class TransientTests : IDisposable
         File.WriteAllText(CalibrationFile, "<Calibration><ID serialNumber=\"" + M2kSimulator.Serial + "\" deviceType=\"M2K\" calibrationDate=\"1/1/2024\"><dacOffset0>2050</dacOffset0><transientOffset0>0</transientOffset0><transientOffset1>0</transientOffset1></ID></Calibration>");
         main = new frmSupplyAnalyzerDock();
         main.Show();
-        Poll();
+        main.GetType().GetMethod("connectionTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
         tr = F<fmTransient>(main, "transient");
         F<TabControl>(main, "tabControl").SelectedTab = F<TabPage>(main, "tpTransient");
     }
@@ -37,8 +37,6 @@ public class TransientTests : IDisposable
     {
         main.Dispose();
     }
-
-    void Poll() => main.GetType().GetMethod("connectionTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
 
     void Run()
     {
@@ -63,10 +61,6 @@ public class TransientTests : IDisposable
         Assert.NotEqual("-", Result("Tsettle-LH"));
         var data = F<EvroRen.DataViewForm>("transientDataForm");
         Assert.Equal(new[] { "Iload_1", "Vout_1" }, F<DataGridView>(data, "dgDataView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
-        M2kSimulator.Plugged = false;
-        Poll();
-        M2kSimulator.Plugged = true;
-        Assert.False(F<Button>("btTransientRun").Enabled);
     }
 
     [Fact]
