@@ -93,6 +93,8 @@ namespace SupplyAnalyzer
             };
             transient.OnStop += (s, e) => transientInProgress = false;
             tpTransient = new TabPage("Transient") { Name = "tpTransient" };
+            transient.DockControl.OnDock += (s, e) => transient.DockControl.DockForm(tabControl, tpTransient, 1);
+            transient.DockControl.OnUnDock += (s, e) => transient.DockControl.UnDockForm(tabControl, tpTransient);
             transient.DockControl.DockForm(tabControl, tpTransient, 1);
         }
 
@@ -130,6 +132,8 @@ namespace SupplyAnalyzer
         {
             if (tabControl.SelectedTab == tpScope)
                 scope.DockControl.TriggerUnDockEvent();
+            else if (tabControl.SelectedTab == tpTransient)
+                transient.DockControl.TriggerUnDockEvent();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
