@@ -8,8 +8,6 @@ using Xunit;
 
 public class AnalyzerTests
 {
-    static readonly string CalibrationFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DalneRel", "DalneRelCalibration.xml");
-
     // The simulated M2K plugged in with its calibration entry on file, connected the way the main window polls it.
     static DalneRel Connect(DalneRel analyzer = null)
     {
@@ -17,8 +15,7 @@ public class AnalyzerTests
         M2kSimulator.DutGain = 1.0;
         M2kSimulator.DutDelay = 0.0;
         M2kSimulator.BoardID = 1;
-        Directory.CreateDirectory(Path.GetDirectoryName(CalibrationFile));
-        File.WriteAllText(CalibrationFile, "<Calibration><ID serialNumber=\"" + M2kSimulator.Serial + "\" deviceType=\"M2K\" calibrationDate=\"1/1/2024\"><dacOffset0>2050</dacOffset0><transientOffset0>0</transientOffset0><transientOffset1>0</transientOffset1></ID></Calibration>");
+        TestCalibration.Write();
         analyzer = analyzer ?? new DalneRel();
         analyzer.CheckConnections();
         return analyzer;

@@ -88,9 +88,7 @@ public class MenuTests
     [Fact]
     public void CalibrateWritesTheFileTheNextConnectionReads()
     {
-        string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DalneRel", "DalneRelCalibration.xml");
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        File.WriteAllText(file, "<Calibration><ID serialNumber=\"" + M2kSimulator.Serial + "\" deviceType=\"M2K\" calibrationDate=\"1/1/2024\"><dacOffset0>2050</dacOffset0></ID></Calibration>");
+        TestCalibration.Write();
         var main = new frmSupplyAnalyzerDock();
         DalneRel analyzer = Analyzer(main);
         analyzer.CheckConnections();

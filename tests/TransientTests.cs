@@ -10,7 +10,6 @@ using Xunit;
 
 public class TransientTests : IDisposable
 {
-    static readonly string CalibrationFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DalneRel", "DalneRelCalibration.xml");
     readonly frmSupplyAnalyzerDock main;
     readonly fmTransient tr;
 
@@ -24,8 +23,7 @@ public class TransientTests : IDisposable
         M2kSimulator.Plugged = true;
         M2kSimulator.DutGain = 1.0;
         M2kSimulator.DutDelay = 0.0;
-        Directory.CreateDirectory(Path.GetDirectoryName(CalibrationFile));
-        File.WriteAllText(CalibrationFile, "<Calibration><ID serialNumber=\"" + M2kSimulator.Serial + "\" deviceType=\"M2K\" calibrationDate=\"1/1/2024\"><dacOffset0>2050</dacOffset0><transientOffset0>0</transientOffset0><transientOffset1>0</transientOffset1></ID></Calibration>");
+        TestCalibration.Write();
         main = new frmSupplyAnalyzerDock();
         main.Show();
         main.GetType().GetMethod("connectionTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
