@@ -71,7 +71,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             GraphicsState st = g.Save();
             ChartArea clip = Chart.ChartAreas.FindByName(ClipToChartArea);
-            if (clip != null) g.SetClip(clip.PixelRect(clip.PlotRect));
+            if (clip != null) g.SetClip(clip.PixelRect(clip.AreaRect));
             Draw(g);
             if (IsSelected) using (Pen p = new Pen(Color.Gray) { DashStyle = DashStyle.Dot }) g.DrawRectangle(p, Rectangle.Round(Bounds(g)));
             g.Restore(st);
