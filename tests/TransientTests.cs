@@ -110,8 +110,15 @@ public class TransientTests : IDisposable
         {
             F<FileDialog>(dg, n).FileName = file;
         }
+        // Each file dialog is accepted on the second tick it is seen, once its modal loop runs.
         var accept = new Timer { Interval = 200, Enabled = true };
-        accept.Tick += (s, e) => Application.OpenForms.Cast<Form>().SelectMany(All).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open")?.PerformClick();
+        int seen = 0;
+        accept.Tick += (s, e) =>
+        {
+            var button = Application.OpenForms.Cast<Form>().SelectMany(All).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+            seen = button == null ? 0 : seen + 1;
+            if (seen == 2) button.PerformClick();
+        };
         Menu("miSaveToFile");
         Menu("miClearAll");
         Menu("miReadFromFile");
