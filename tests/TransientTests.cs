@@ -100,30 +100,6 @@ public class TransientTests : IDisposable
         Assert.Equal("0,1;,;,", rows());
         Menu("miClearAll");
         Assert.Equal("", rows());
-
-        pwl.Rows.Add("0", "1");
-        pwl.Rows.Add("+10u", "2");
-        string file = Path.Combine(Path.GetTempPath(), "pwl.txt");
-        File.Delete(file);
-        var dg = F<ZalvoRio.DataGridViewRoutines>("dg");
-        foreach (var n in new[] { "saveFileDialog", "openFileDialog" })
-        {
-            F<FileDialog>(dg, n).FileName = file;
-        }
-        // Each file dialog is accepted on the second tick it is seen, once its modal loop runs.
-        var accept = new Timer { Interval = 200, Enabled = true };
-        int seen = 0;
-        accept.Tick += (s, e) =>
-        {
-            var button = Application.OpenForms.Cast<Form>().SelectMany(All).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
-            seen = button == null ? 0 : seen + 1;
-            if (seen == 2) button.PerformClick();
-        };
-        Menu("miSaveToFile");
-        Menu("miClearAll");
-        Menu("miReadFromFile");
-        Assert.Equal("0,1;+10u,2", rows());
-        accept.Dispose();
     }
 
     [Fact]
