@@ -118,6 +118,32 @@ public class ChartTests
         });
     }
 
+    /// <summary>
+    /// Points the chart's Save As dialog at a new, empty folder: Mono's file dialog makes
+    /// thumbnails of the images in its folder on a thread that can deadlock with its closing.
+    /// </summary>
+    static string SaveFolder(RLChart chart)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "chart-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        ((SaveFileDialog)typeof(RLChart).GetField("dlgSaveFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chart)).InitialDirectory = folder;
+        return folder;
+    }
+
+    static void SaveAs(string file)
+    {
+        WhenShown("Save As", f =>
+        {
+            var boxes = f.Controls.Cast<Control>().Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToArray();
+            if (file != null)
+            {
+                boxes.Single(b => b.Text == "PNG File").SelectedIndex = 1;
+                boxes.Single(b => b.Text != "JPEG File").Text = file;
+            }
+            f.Controls.OfType<Button>().Single(b => b.Text == (file == null ? "Cancel" : "Save")).PerformClick();
+        });
+    }
+
     static void Click(RLChart chart, string item)
     {
         chart.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == item).PerformClick();
@@ -226,12 +252,20 @@ public class ChartTests
     }
 
     [Fact]
-    public void ContextMenuShowsCursorsCopiesDataAndEditsTitleAndAnnotations()
+    public void ContextMenuSavesImageShowsCursorsCopiesDataAndEditsTitleAndAnnotations()
     {
         using (var form = new Form())
         {
             var chart = NewChart(form);
             Assert.True(chart.ContextMenu.MenuItems[0].Enabled);
+            string jpeg = Path.Combine(SaveFolder(chart), "chart-test.jpg");
+            SaveAs(jpeg);
+            Click(chart, "Save Image");
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, File.ReadAllBytes(jpeg).Take(2));
+            File.Delete(jpeg);
+            SaveAs(null);
+            Click(chart, "Save Image");
+            Assert.False(File.Exists(jpeg));
             Click(chart, "Show Cursor");
             Assert.True(chart.cursors[0].Visible && chart.cursors[1].Visible);
             Click(chart, "Show Cursor");

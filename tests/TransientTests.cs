@@ -100,6 +100,34 @@ public class TransientTests : IDisposable
         Assert.Equal("0,1;,;,", rows());
         Menu("miClearAll");
         Assert.Equal("", rows());
+
+        pwl.Rows.Add("0", "1");
+        pwl.Rows.Add("+10u", "2");
+        // A new, empty folder: Mono's file dialog makes thumbnails of the images in its folder
+        // on a thread that can deadlock with its closing.
+        string folder = Path.Combine(Path.GetTempPath(), "pwl-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        var dg = F<ZalvoRio.DataGridViewRoutines>("dg");
+        foreach (var n in new[] { "saveFileDialog", "openFileDialog" })
+        {
+            F<FileDialog>(dg, n).InitialDirectory = folder;
+            F<FileDialog>(dg, n).FileName = Path.Combine(folder, "pwl.txt");
+        }
+        // Each file dialog is accepted on the second tick it is seen, once its modal loop runs
+        // (a closed one stays in OpenForms, hidden).
+        var accept = new Timer { Interval = 200, Enabled = true };
+        Button seen = null;
+        accept.Tick += (s, e) =>
+        {
+            var button = Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(All).OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+            if (button != null && button == seen) button.PerformClick();
+            seen = button == seen ? null : button;
+        };
+        Menu("miSaveToFile");
+        Menu("miClearAll");
+        Menu("miReadFromFile");
+        Assert.Equal("0,1;+10u,2", rows());
+        accept.Dispose();
     }
 
     [Fact]
