@@ -55,7 +55,8 @@ public class TransientTests : IDisposable
         Assert.Equal(new[] { "Iload_1", "Vout_1" }, chart.Series.Skip(2).Select(s => s.Name));
         Assert.True(chart.Series[2].Points.Count > 100);
         Assert.True(F<HorizontalLineAnnotation>("VoutMaxAnnotation").Visible && F<HorizontalLineAnnotation>("VoutMinAnnotation").Visible);
-        Assert.NotEqual("-", Result("ΔVout Max"));
+        Assert.Equal("5 V", Result("Vout DC"));
+        Assert.Matches(@" \(-?\d+\.\d\d %\)$", Result("ΔVout Max"));  // a percentage of Vout DC
         Assert.NotEqual("-", Result("Tsettle-LH"));
         var data = F<EvroRen.DataViewForm>("transientDataForm");
         Assert.Equal(new[] { "Iload_1", "Vout_1" }, F<DataGridView>(data, "dgDataView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));

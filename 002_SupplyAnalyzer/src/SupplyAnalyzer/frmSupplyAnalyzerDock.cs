@@ -89,6 +89,8 @@ namespace SupplyAnalyzer
             transient.OnStart += (s, e) =>
             {
                 transientInProgress = true;
+                // The run reads the output's DC voltage, the base of its percentages.
+                Analyzer.AcMeasureProbeDCVoltageCurrentTemperature();
                 transient.StartMeasurement();
             };
             transient.OnStop += (s, e) => transientInProgress = false;
