@@ -111,7 +111,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (items.Length == 0) return;
             ChartArea area = ChartAreas.FindByName(l.DockedToChartArea);
             RectangleF r = area == null ? new RectangleF(0, 0, Width, Height) : area.PixelRect(area.PlotRect);
-            string[] texts = items.Select(s => string.IsNullOrEmpty(s.LegendText) ? s.Name : s.LegendText).ToArray();
+            string[] texts = items.Select(s => s.Name).ToArray();
             SizeF[] sizes = texts.Select(t => g.MeasureString(t, l.Font)).ToArray();
             bool row = l.Docking == Docking.Top || l.Docking == Docking.Bottom;
             float w = row ? sizes.Sum(s => s.Width + 26) : sizes.Max(s => s.Width) + 26, h = row ? sizes.Max(s => s.Height) : sizes.Sum(s => s.Height);

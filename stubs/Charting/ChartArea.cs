@@ -85,10 +85,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class CursorEventArgs : EventArgs
     {
-        public CursorEventArgs(ChartArea chartArea, Axis axis, double newPosition) { ChartArea = chartArea; Axis = axis; NewPosition = newPosition; }
+        public CursorEventArgs(ChartArea chartArea, Axis axis) { ChartArea = chartArea; Axis = axis; }
         public ChartArea ChartArea { get; private set; }
         public Axis Axis { get; private set; }
-        public double NewPosition { get; set; }
     }
 
     public class Axis
@@ -371,10 +370,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     .Where(p => Math.Abs(p.X) < 1e6 && Math.Abs(p.Y) < 1e6).ToArray();
                 Color col = s.Color.IsEmpty ? Chart.PaletteColor(Chart.Series.IndexOf(s)) : s.Color;
                 bool line = s.ChartType == SeriesChartType.Line || s.ChartType == SeriesChartType.FastLine;
-                if (line && pts.Length > 1) using (Pen pen = Chart.MakePen(col, s.BorderWidth, s.BorderDashStyle)) g.DrawLines(pen, pts);
+                if (line && pts.Length > 1) using (Pen pen = Chart.MakePen(col, s.BorderWidth, ChartDashStyle.Solid)) g.DrawLines(pen, pts);
                 if (!line || s.MarkerStyle != MarkerStyle.None)
-                    using (Brush b = new SolidBrush(s.MarkerColor.IsEmpty ? col : s.MarkerColor))
-                        foreach (PointF p in pts) g.FillEllipse(b, p.X - s.MarkerSize / 2f, p.Y - s.MarkerSize / 2f, s.MarkerSize, s.MarkerSize);
+                    using (Brush b = new SolidBrush(col))
+                        foreach (PointF p in pts) g.FillEllipse(b, p.X - 2.5f, p.Y - 2.5f, 5, 5);
             }
             g.Restore(st);
         }

@@ -117,14 +117,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public AxisType YAxisType { get; set; }
         public Color Color { get; set; } = Color.Empty;
         public int BorderWidth { get; set; } = 1;
-        public ChartDashStyle BorderDashStyle { get; set; } = ChartDashStyle.Solid;
         public bool Enabled { get; set; } = true;
         public bool IsVisibleInLegend { get; set; } = true;
-        public string LegendText { get; set; } = "";
         public string AxisLabel { get; set; } = "";
         public MarkerStyle MarkerStyle { get; set; }
-        public int MarkerSize { get; set; } = 5;
-        public Color MarkerColor { get; set; } = Color.Empty;
         /// <summary>"name=value" pairs separated by commas.</summary>
         public string CustomProperties { get; set; } = "";
 

@@ -190,7 +190,7 @@ namespace EvroRen
 
             if (EventsEnabled && null != ValueChange)
             {
-                ValueChange(this, new CursorEventArgs(area, xAxis, XValue));
+                ValueChange(this, new CursorEventArgs(area, xAxis));
             }
         }
 
