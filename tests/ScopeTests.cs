@@ -193,8 +193,11 @@ public class ScopeTests
     {
         var scope = Open(out var main);
         var tabs = main.Controls.OfType<TabControl>().Single();
+        IntPtr docked = scope.Handle;
         ((ToolStripMenuItem)Get(main, "undockToolStripMenuItem")).PerformClick();
         Assert.True(scope.TopLevel);
+        Assert.NotEqual(docked, scope.Handle); // a new top-level window, not the hidden child one
+        Assert.True(tabs.SelectedTab.Visible);
         Assert.DoesNotContain(Get<TabPage>(main, "tpScope"), tabs.TabPages.Cast<TabPage>());
         scope.Close();
         Assert.False(scope.TopLevel);

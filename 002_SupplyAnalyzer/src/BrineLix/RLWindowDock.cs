@@ -104,9 +104,14 @@ namespace BrineLix
         {
             Controls.Remove(Parent);
             // Becomes top-level only after removal from its container, because a top-level form
-            // cannot be a child control.
+            // cannot be a child control. Mono keeps the child window's handle when TopLevel changes;
+            // toggling ShowInTaskbar makes it create the top-level window anew, and hiding it before
+            // it is shown puts the new child windows back in their z-order.
             Parent.TopLevel = true;
+            Parent.ShowInTaskbar = !Parent.ShowInTaskbar;
+            Parent.ShowInTaskbar = !Parent.ShowInTaskbar;
             Parent.FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            Parent.Hide();
             Parent.Show();
             Docked = false;
         }
@@ -115,11 +120,16 @@ namespace BrineLix
 
             TPage.Controls.Remove(Parent);
             Parent.TopLevel = true;
+            Parent.ShowInTaskbar = !Parent.ShowInTaskbar;
+            Parent.ShowInTaskbar = !Parent.ShowInTaskbar;
             Parent.FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            Parent.Hide();
             Parent.Show();
             // The tab page is removed after the form has left it, so the page no longer holds the
             // form.
             TControl.TabPages.Remove(TPage);
+            // Mono leaves the page that becomes selected hidden.
+            TControl.SelectedTab?.Show();
             Docked = false;
         }
      }
