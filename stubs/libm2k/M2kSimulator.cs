@@ -19,8 +19,12 @@ public static class M2kSimulator
     public static uint BoardID = 1;
     /// <summary>Device under test: gain (V/V on the Bode path, ohms on the current-source path) and delay in seconds.</summary>
     public static double DutGain = 1.0, DutDelay = 0.0;
-    /// <summary>Current probe: ID resistor and sense resistor in ohms, supply output voltage, probe temperature in °C.</summary>
-    public static double ProbeIdOhms = 8200, SenseOhms = 0.1, Vout = 5.0, Temperature = 25.0;
+    /// <summary>
+    /// Current probe: ID resistor and sense resistor in ohms, supply output voltage (M2K_SIM_VOUT in
+    /// volts at start, else 5 V), probe temperature in °C.
+    /// </summary>
+    public static double ProbeIdOhms = 8200, SenseOhms = 0.1, Temperature = 25.0,
+        Vout = double.Parse(Environment.GetEnvironmentVariable("M2K_SIM_VOUT") ?? "5", System.Globalization.CultureInfo.InvariantCulture);
 
     /// <summary>The stable serial number, which keys the calibration file.</summary>
     public const string Serial = "104473b04a060009f4ff0c0042d5e1d2a3";
