@@ -319,8 +319,11 @@ public class ChartTests
             Assert.Equal("Load", chart.Series[2].Name);
             grid.Rows[1].Cells[1].Value = "I_4";
             Assert.Equal("V_2", grid.Rows[1].Cells[1].Value);
+            int repaints = 0;
+            chart.Invalidated += (s, e) => repaints++;
             grid.Rows[1].Cells[2].Value = false;
             Assert.False(chart.Series[3].Enabled);
+            Assert.True(repaints > 0);  // repainted at once, as the real chart does
             Find<Button>("btHideAll").PerformClick();
             Assert.DoesNotContain(chart.Series.Skip(2), s => s.Enabled);
             Find<Button>("btShowAll").PerformClick();

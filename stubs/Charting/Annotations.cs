@@ -14,34 +14,33 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// </summary>
     public class Annotation : ChartNamedElement
     {
-        internal Chart Chart;
         public virtual string AnnotationType { get { return ""; } }
-        public double X { get; set; } = double.NaN;
-        public double Y { get; set; } = double.NaN;
-        public double Width { get; set; } = double.NaN;
-        public double Height { get; set; } = double.NaN;
-        public double AnchorX { get; set; } = double.NaN;
-        public double AnchorY { get; set; } = double.NaN;
-        public Axis AxisX { get; set; }
-        public Axis AxisY { get; set; }
-        public string ClipToChartArea { get; set; } = "NotSet";
+        public double X { get; set { field = value; Changed(); } } = double.NaN;
+        public double Y { get; set { field = value; Changed(); } } = double.NaN;
+        public double Width { get; set { field = value; Changed(); } } = double.NaN;
+        public double Height { get; set { field = value; Changed(); } } = double.NaN;
+        public double AnchorX { get; set { field = value; Changed(); } } = double.NaN;
+        public double AnchorY { get; set { field = value; Changed(); } } = double.NaN;
+        public Axis AxisX { get; set { field = value; Changed(); } }
+        public Axis AxisY { get; set { field = value; Changed(); } }
+        public string ClipToChartArea { get; set { field = value; Changed(); } } = "NotSet";
         public bool IsSizeAlwaysRelative { get; set; } = true;
-        public bool Visible { get; set; } = true;
+        public bool Visible { get; set { field = value; Changed(); } } = true;
         public bool AllowMoving { get; set; }
         public bool AllowSelecting { get; set; }
         public bool AllowResizing { get; set; }
         public bool AllowTextEditing { get; set; }
         public bool AllowPathEditing { get; set; }
         public bool IsSelected { get; set; }
-        public Color LineColor { get; set; } = Color.Black;
-        public int LineWidth { get; set; } = 1;
-        public ChartDashStyle LineDashStyle { get; set; } = ChartDashStyle.Solid;
-        public Color BackColor { get; set; } = Color.Empty;
-        public Color ForeColor { get; set; } = Color.Black;
-        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
-        public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleCenter;
-        public ContentAlignment AnchorAlignment { get; set; } = ContentAlignment.BottomCenter;
-        public virtual string Text { get; set; } = "";
+        public Color LineColor { get; set { field = value; Changed(); } } = Color.Black;
+        public int LineWidth { get; set { field = value; Changed(); } } = 1;
+        public ChartDashStyle LineDashStyle { get; set { field = value; Changed(); } } = ChartDashStyle.Solid;
+        public Color BackColor { get; set { field = value; Changed(); } } = Color.Empty;
+        public Color ForeColor { get; set { field = value; Changed(); } } = Color.Black;
+        public Font Font { get; set { field = value; Changed(); } } = new Font("Microsoft Sans Serif", 8f);
+        public ContentAlignment Alignment { get; set { field = value; Changed(); } } = ContentAlignment.MiddleCenter;
+        public ContentAlignment AnchorAlignment { get; set { field = value; Changed(); } } = ContentAlignment.BottomCenter;
+        public virtual string Text { get; set { field = value; Changed(); } } = "";
         public object Tag { get; set; }
 
         static double Or0(double v) { return double.IsNaN(v) ? 0 : v; }
@@ -109,7 +108,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>Shared by the horizontal and vertical lines.</summary>
     public class LineAnnotation : Annotation
     {
-        public bool IsInfinitive { get; set; }
+        public bool IsInfinitive { get; set { field = value; Changed(); } }
         internal virtual bool Horizontal { get { return false; } }
         internal override RectangleF Bounds(Graphics g)
         {

@@ -43,12 +43,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public AnnotationCollection Annotations { get; private set; }
         public TitleCollection Titles { get; private set; }
         public LegendCollection Legends { get; private set; }
-        public ChartColorPalette Palette { get; set; } = ChartColorPalette.BrightPastel;
-        public Color[] PaletteCustomColors { get; set; } = new Color[0];
+        public ChartColorPalette Palette { get; set { field = value; Invalidate(); } } = ChartColorPalette.BrightPastel;
+        public Color[] PaletteCustomColors { get; set { field = value; Invalidate(); } } = new Color[0];
         public bool SuppressExceptions { get; set; }
         public event EventHandler AnnotationSelectionChanged;
 
-        /// <summary>Points and axes don't invalidate the chart on change, so Update repaints it all.</summary>
+        /// <summary>Points don't invalidate the chart on change, so Update repaints it all.</summary>
         public new void Update() { Invalidate(); base.Update(); }
         public void BeginInit() { }
         public void EndInit() { }

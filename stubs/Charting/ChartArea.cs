@@ -9,20 +9,20 @@ using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public class LabelStyle
+    public class LabelStyle : ChartElement
     {
-        public Color ForeColor { get; set; } = Color.Black;
-        public string Format { get; set; } = "";
+        public Color ForeColor { get; set { field = value; Changed(); } } = Color.Black;
+        public string Format { get; set { field = value; Changed(); } } = "";
         public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
-        public bool Enabled { get; set; } = true;
+        public bool Enabled { get; set { field = value; Changed(); } } = true;
     }
 
-    public class Grid
+    public class Grid : ChartElement
     {
-        public bool Enabled { get; set; } = true;
-        public Color LineColor { get; set; } = Color.Black;
+        public bool Enabled { get; set { field = value; Changed(); } } = true;
+        public Color LineColor { get; set { field = value; Changed(); } } = Color.Black;
         public int LineWidth { get; set; } = 1;
-        public ChartDashStyle LineDashStyle { get; set; } = ChartDashStyle.Solid;
+        public ChartDashStyle LineDashStyle { get; set { field = value; Changed(); } } = ChartDashStyle.Solid;
         /// <summary>Step between lines in axis units; NaN or 0 follows the axis interval.</summary>
         public double Interval { get; set; } = double.NaN;
     }
@@ -70,17 +70,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
     }
 
     /// <summary>An area cursor: a line at Position and a band from SelectionStart to SelectionEnd.</summary>
-    public class Cursor
+    public class Cursor : ChartElement
     {
         public bool IsUserEnabled { get; set; }
         public bool IsUserSelectionEnabled { get; set; }
-        public AxisType AxisType { get; set; }
-        public Color LineColor { get; set; } = Color.Red;
-        public int LineWidth { get; set; } = 1;
-        public Color SelectionColor { get; set; } = Color.LightGray;
-        public double Position { get; set; } = double.NaN;
-        public double SelectionStart { get; set; } = double.NaN;
-        public double SelectionEnd { get; set; } = double.NaN;
+        public AxisType AxisType { get; set { field = value; Changed(); } }
+        public Color LineColor { get; set { field = value; Changed(); } } = Color.Red;
+        public int LineWidth { get; set { field = value; Changed(); } } = 1;
+        public Color SelectionColor { get; set { field = value; Changed(); } } = Color.LightGray;
+        public double Position { get; set { field = value; Changed(); } } = double.NaN;
+        public double SelectionStart { get; set { field = value; Changed(); } } = double.NaN;
+        public double SelectionEnd { get; set { field = value; Changed(); } } = double.NaN;
     }
 
     public class CursorEventArgs : EventArgs
@@ -90,27 +90,31 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Axis Axis { get; private set; }
     }
 
-    public class Axis
+    public class Axis : ChartElement
     {
         internal ChartArea Area;
         internal bool Vertical, Secondary;
         double min = double.NaN, max = double.NaN, interval = double.NaN;
         double autoMin = double.NaN, autoMax = double.NaN, autoInterval = double.NaN;
 
-        internal Axis(ChartArea area, bool vertical, bool secondary) { Area = area; Vertical = vertical; Secondary = secondary; }
+        internal Axis(ChartArea area, bool vertical, bool secondary)
+        {
+            Owner = Area = area; Vertical = vertical; Secondary = secondary;
+            LabelStyle.Owner = MajorGrid.Owner = MinorGrid.Owner = MajorTickMark.Owner = MinorTickMark.Owner = this;
+        }
 
         /// <summary>NaN means automatic from the data (NaN until the area is scaled).</summary>
-        public double Minimum { get { return double.IsNaN(min) ? autoMin : min; } set { min = value; } }
-        public double Maximum { get { return double.IsNaN(max) ? autoMax : max; } set { max = value; } }
+        public double Minimum { get { return double.IsNaN(min) ? autoMin : min; } set { min = value; Changed(); } }
+        public double Maximum { get { return double.IsNaN(max) ? autoMax : max; } set { max = value; Changed(); } }
         /// <summary>Label and grid step in axis units (decades on logarithmic axes); NaN or 0 is automatic.</summary>
-        public double Interval { get { return double.IsNaN(interval) || interval <= 0 ? autoInterval : interval; } set { interval = value; } }
-        public bool IsLogarithmic { get; set; }
-        public AxisEnabled Enabled { get; set; } = AxisEnabled.Auto;
-        public string Title { get; set; } = "";
-        public Font TitleFont { get; set; } = new Font("Microsoft Sans Serif", 8f);
-        public Color TitleForeColor { get; set; } = Color.Black;
-        public Color LineColor { get; set; } = Color.Black;
-        public int LineWidth { get; set; } = 1;
+        public double Interval { get { return double.IsNaN(interval) || interval <= 0 ? autoInterval : interval; } set { interval = value; Changed(); } }
+        public bool IsLogarithmic { get; set { field = value; Changed(); } }
+        public AxisEnabled Enabled { get; set { field = value; Changed(); } } = AxisEnabled.Auto;
+        public string Title { get; set { field = value; Changed(); } } = "";
+        public Font TitleFont { get; set { field = value; Changed(); } } = new Font("Microsoft Sans Serif", 8f);
+        public Color TitleForeColor { get; set { field = value; Changed(); } } = Color.Black;
+        public Color LineColor { get; set { field = value; Changed(); } } = Color.Black;
+        public int LineWidth { get; set { field = value; Changed(); } } = 1;
         public IntervalAutoMode IntervalAutoMode { get; set; }
         public LabelAutoFitStyles LabelAutoFitStyle { get; set; }
         public int LabelAutoFitMinFontSize { get; set; } = 6;
@@ -261,12 +265,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class ChartArea : ChartNamedElement
     {
-        internal Chart Chart;
-
         public ChartArea()
         {
             AxisX = new Axis(this, false, false); AxisX2 = new Axis(this, false, true);
             AxisY = new Axis(this, true, false); AxisY2 = new Axis(this, true, true);
+            Position.Owner = InnerPlotPosition.Owner = CursorX.Owner = CursorY.Owner = this;
         }
         public ChartArea(string name) : this() { Name = name; }
         /// <summary>Renaming an area renames it in the series and annotations that name it.</summary>
@@ -289,8 +292,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Axis AxisY { get; private set; }
         public Axis AxisY2 { get; private set; }
         public Axis[] Axes { get { return new[] { AxisY, AxisY2, AxisX, AxisX2 }; } }
-        public Color BackColor { get; set; } = Color.Empty;
-        public bool Visible { get; set; } = true;
+        public Color BackColor { get; set { field = value; Changed(); } } = Color.Empty;
+        public bool Visible { get; set { field = value; Changed(); } } = true;
         public ElementPosition Position { get; } = new ElementPosition();
         public ElementPosition InnerPlotPosition { get; } = new ElementPosition();
         public Cursor CursorX { get; } = new Cursor();

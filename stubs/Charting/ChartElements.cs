@@ -1,6 +1,7 @@
 // Stand-in for part of System.Windows.Forms.DataVisualization.Charting: Mono's DataVisualization
 // assembly only throws, so the chart control is replaced by this small renderer. This file holds the
-// enums, named collections, series, data points, titles, legends and positions the project uses.
+// enums, the base of the chart's parts (a change repaints the chart), named collections, series,
+// data points, titles, legends and positions the project uses.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -22,10 +23,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum ChartElementType { Nothing, PlotingArea, Axis, Annotation }
     public enum Docking { Top, Right, Bottom, Left }
 
-    /// <summary>Base of everything found by name in a chart collection.</summary>
-    public class ChartNamedElement
+    /// <summary>
+    /// Base of the chart's parts. As in the real control, setting a property that the drawing
+    /// reads repaints the chart: the part's own, set when it joins a chart collection, else its
+    /// owner's (an area's axes, cursors and positions; an axis' labels, grids and tick marks).
+    /// </summary>
+    public class ChartElement
     {
-        public string Name { get; set; } = "";
+        internal ChartElement Owner;
+        internal Chart Chart { get => field ?? Owner?.Chart; set; }
+        internal void Changed() { Chart?.Invalidate(); }
+    }
+
+    /// <summary>Base of everything found by name in a chart collection.</summary>
+    public class ChartNamedElement : ChartElement
+    {
+        public string Name { get; set { field = value; Changed(); } } = "";
         public override string ToString() { return Name; }
     }
 
@@ -49,34 +62,27 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             else if (FindByName(item.Name) != null) throw new ArgumentException("A chart element named '" + item.Name + "' already exists");
             base.InsertItem(index, item);
-            Attach(item);
+            item.Chart = Chart;
             Chart?.Invalidate();
         }
-        protected virtual void Attach(T item) { }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Chart?.Invalidate(); }
         protected override void ClearItems() { base.ClearItems(); Chart?.Invalidate(); }
     }
 
-    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea>
-    {
-        protected override void Attach(ChartArea a) { a.Chart = Chart; }
-    }
+    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea> { }
     public class SeriesCollection : ChartNamedElementCollection<Series>
     {
         public Series Add(string name) { Series s = new Series(name); Add(s); return s; }
     }
     public class TitleCollection : ChartNamedElementCollection<Title> { }
     public class LegendCollection : ChartNamedElementCollection<Legend> { }
-    public class AnnotationCollection : ChartNamedElementCollection<Annotation>
-    {
-        protected override void Attach(Annotation a) { a.Chart = Chart; }
-    }
+    public class AnnotationCollection : ChartNamedElementCollection<Annotation> { }
 
     /// <summary>Position in percent of the chart (areas) or of the area (inner plot); Auto until set.</summary>
-    public class ElementPosition
+    public class ElementPosition : ChartElement
     {
         float x, y, w = 100, h = 100;
-        public bool Auto { get; set; } = true;
+        public bool Auto { get; set { field = value; Changed(); } } = true;
         public float X { get { return x; } set { x = value; Auto = false; } }
         public float Y { get { return y; } set { y = value; Auto = false; } }
         public float Width { get { return w; } set { w = value; Auto = false; } }
@@ -111,16 +117,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Series() { }
         public Series(string name) { Name = name; }
         public DataPointCollection Points { get; } = new DataPointCollection();
-        public string ChartArea { get; set; } = "";
-        public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
-        public AxisType XAxisType { get; set; }
-        public AxisType YAxisType { get; set; }
+        public string ChartArea { get; set { field = value; Changed(); } } = "";
+        public SeriesChartType ChartType { get; set { field = value; Changed(); } } = SeriesChartType.Line;
+        public AxisType XAxisType { get; set { field = value; Changed(); } }
+        public AxisType YAxisType { get; set { field = value; Changed(); } }
         public Color Color { get; set; } = Color.Empty;
-        public int BorderWidth { get; set; } = 1;
-        public bool Enabled { get; set; } = true;
-        public bool IsVisibleInLegend { get; set; } = true;
+        public int BorderWidth { get; set { field = value; Changed(); } } = 1;
+        public bool Enabled { get; set { field = value; Changed(); } } = true;
+        public bool IsVisibleInLegend { get; set { field = value; Changed(); } } = true;
         public string AxisLabel { get; set; } = "";
-        public MarkerStyle MarkerStyle { get; set; }
+        public MarkerStyle MarkerStyle { get; set { field = value; Changed(); } }
         /// <summary>"name=value" pairs separated by commas.</summary>
         public string CustomProperties { get; set; } = "";
 
@@ -137,17 +143,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         public Title() { }
         public Title(string text) { Text = text; }
-        public string Text { get; set; } = "";
-        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        public string Text { get; set { field = value; Changed(); } } = "";
+        public Font Font { get; set { field = value; Changed(); } } = new Font("Microsoft Sans Serif", 8f);
         public Color ForeColor { get; set; } = Color.Black;
         public bool Visible { get; set; } = true;
     }
 
     public class Legend : ChartNamedElement
     {
-        public bool Enabled { get; set; } = true;
-        public Docking Docking { get; set; } = Docking.Right;
-        public string DockedToChartArea { get; set; } = "NotSet";
+        public bool Enabled { get; set { field = value; Changed(); } } = true;
+        public Docking Docking { get; set { field = value; Changed(); } } = Docking.Right;
+        public string DockedToChartArea { get; set { field = value; Changed(); } } = "NotSet";
         public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
         public Color ForeColor { get; set; } = Color.Black;
         public Color BackColor { get; set; } = Color.Empty;
