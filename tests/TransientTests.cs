@@ -58,6 +58,13 @@ public class TransientTests : IDisposable
         Assert.Equal("5 V", Result("Vout DC"));
         Assert.Matches(@" \(-?\d+\.\d\d %\)$", Result("ΔVout Max"));  // a percentage of Vout DC
         Assert.NotEqual("-", Result("Tsettle-LH"));
+        var buttons = F<RLTabControl>("tcTransient").Controls["tcTransientButtonPanel"];
+        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(buttons.Controls["btCURSORS"], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        chart.ShowCursors(true);
+        var readout = chart.cursorWindow.Controls.OfType<TableLayoutPanel>().Single();
+        Assert.Contains(readout.Controls.Cast<Control>(), c => c.Text.EndsWith(" V/ms"));  // dY2/dX, in the Delta column
+        Assert.All(readout.Controls.Cast<Control>(), c => Assert.InRange(c.Right, 0, buttons.Left));  // left of the tab buttons
         var data = F<EvroRen.DataViewForm>("transientDataForm");
         Assert.Equal(new[] { "Iload_1", "Vout_1" }, F<DataGridView>(data, "dgDataView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
     }

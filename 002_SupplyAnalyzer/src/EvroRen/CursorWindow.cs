@@ -38,6 +38,7 @@ namespace EvroRen
             table.ColumnCount = 4;
             table.AutoSize = true;
             table.Dock = DockStyle.Top;
+            table.Font = new Font("Arial", 8.25f);
 
             Button btHelp = new Button();
             btHelp.Text = "?";
@@ -49,7 +50,7 @@ namespace EvroRen
             table.SetColumnSpan(lbTitle, 3);
             table.Controls.Add(btHelp, 3, 0);
 
-            string[] rows = { "", "Data", "X", "Y1", "Y2", "dY1/dX", "dY2/dX" };
+            string[] rows = { "Cursor", "Data", "X", "Y1", "Y2", "dY1/dX", "dY2/dX" };
             string[] columns = { "", "Cursor 1", "Cursor 2", "Delta" };
 
             for (int col = 0; col < 4; col++)
@@ -67,7 +68,7 @@ namespace EvroRen
             for (int i = 0; i < 2; i++)
             {
                 cbCursor[i] = new CheckBox();
-                cbCursor[i].Text = columns[i + 1];
+                cbCursor[i].Text = (i + 1).ToString();
                 cbCursor[i].AutoSize = true;
                 cbCursor[i].CheckedChanged += OnValueChange;
                 table.Controls.Remove(cells[i + 1, 0]);
@@ -75,7 +76,7 @@ namespace EvroRen
 
                 cbData[i] = new ComboBox();
                 cbData[i].DropDownStyle = ComboBoxStyle.DropDownList;
-                cbData[i].Width = 60;
+                cbData[i].Width = 40;
                 cbData[i].SelectedIndexChanged += OnDataIndexChange;
                 table.Controls.Remove(cells[i + 1, 1]);
                 table.Controls.Add(cbData[i], i + 1, 2);
