@@ -203,6 +203,10 @@ public class ChartTests
             Raise(chart, "OnMouseUp", drop.X, drop.Y);
             Assert.Equal(7, chart.cursors[1].XValue);
             Assert.Contains(Eng(49, "A"), Readouts(chart.cursorWindow));
+
+            int lines = chart.Annotations.OfType<VerticalLineAnnotation>().Count(a => a.Visible);
+            chart.cursorWindow.C2Enabled = false;  // a cursor switch redraws the cursors at once
+            Assert.Equal(lines - 1, chart.Annotations.OfType<VerticalLineAnnotation>().Count(a => a.Visible));
         }
     }
 

@@ -1480,11 +1480,15 @@ namespace EvroRen
             }
 
             // The first time the cursor window changes, the cursor positions are reset. After
-            // that, cursors keep their positions.
+            // that, cursors keep their positions and are redrawn as the switches say.
             if (_firstCursorView)
             {
                 Redraw(true);
                 _firstCursorView = false;
+            }
+            else
+            {
+                RedrawCursors(false);
             }
         }
 
