@@ -74,15 +74,44 @@ public class MenuTests
         var main = new frmSupplyAnalyzerDock();
         Item(main, "&Setup").PerformClick();
         var setup = Application.OpenForms.OfType<SetupDialog>().Single();
-        ((RLTitleComboBox)setup.Controls.Find("cbSampleCount", true)[0]).SelectedIndex = 3;
+        var count = (RLTitleComboBox)setup.Controls.Find("cbSampleCount", true)[0];
+        count.SelectedIndex = 3;
         ((RLTitleComboBox)setup.Controls.Find("cbSampleWindow", true)[0]).SelectedIndex = 4;
         ((RLTitleComboBox)setup.Controls.Find("cbAverageCount", true)[0]).SelectedIndex = 3;
         DalneRel analyzer = Analyzer(main);
         Assert.Equal(1024 / 16 / 100.0, analyzer.AcMaximumAquisitionTime);
         Assert.Equal(RLFFT.WindowType.Flattop, analyzer.AcFFTWindow);
         Assert.Equal(16, analyzer.AcGainAverageCount);
-        main.Dispose();
+        // A Bode run starts at 16.384 k samples: lowered to 512, raised to 8.192 k, then File > Exit.
+        main.Show();
+        var run = (Button)main.Controls.Find("btRunStop", true).Single();
+        Pump(() => run.Enabled);
+        ((CheckBox)main.Controls.Find("cbSignalEnabled", true).Single()).Checked = true;
+        var timer = new Timer { Interval = 1500 };
+        int ticks = 0;
+        timer.Tick += (s, e) =>
+        {
+            if (++ticks < 3)
+                count.SelectedIndex = ticks == 1 ? 4 : 0;
+            else
+            {
+                timer.Stop();
+                Item(main, "E&xit").PerformClick();
+            }
+        };
+        timer.Start();
+        run.PerformClick();
+        Pump(() => main.IsDisposed);
+        Assert.True(main.IsDisposed);
+        Assert.Equal(8192 / 2, analyzer.AcFFTFrequencyData.Count);
         setup.Dispose();
+    }
+
+    static void Pump(Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 10000)
+            Application.DoEvents();
     }
 
     [Fact]

@@ -87,6 +87,7 @@ namespace SupplyAnalyzer
     private bool _initializeMarkers = true;
     private bool Restart = false;
     private int _sampleCount = 0;
+    private int _setupSampleSize = 0;                           // A sample size set during a run, for the next pass (0: none)
     /// <summary>
     /// Running injection amplitude that the LCR servo loop adjusts. It is held in the range 0 to
     /// AcMaxInjectionAmplitude.
@@ -334,6 +335,21 @@ namespace SupplyAnalyzer
         Analyzer.AcInitializeImpedanceMeasurement();
       interrupts._setupChanged = true;
     }
+
+    /// <summary>
+    /// Outside a run the size goes to the analyzer at once. During a run it waits for the next
+    /// pass, whose setup change resets the averages, as the scope's own settings wait for it.
+    /// </summary>
+    public void SetSampleSize(int sampleSize)
+    {
+      if (_sampleInProgress)
+      {
+        _setupSampleSize = sampleSize;
+        interrupts._setupChanged = true;
+      }
+      else
+        Analyzer.AcSetSampleSize(sampleSize);
+    }
         /// <summary>
         /// Raises the status check first, then reinitializes the measurement, because the check can
         /// disturb the analyzer state.
@@ -495,6 +511,9 @@ namespace SupplyAnalyzer
               _impedanceStart = false;
               _impedanceRunSetup = false;
             }
+            if (_setupSampleSize > 0)
+              Analyzer.AcSetSampleSize(_setupSampleSize);
+            _setupSampleSize = 0;
             UpdateSetup();
             UpdateScopeFrequency();
             Analyzer.AcResetAverages();

@@ -236,7 +236,8 @@ namespace SupplyAnalyzer
         }
 
         /// <summary>
-        /// The one Setup dialog hides itself on close; its values go to the analyzer on each change.
+        /// The one Setup dialog hides itself on close; its values go to the analyzer on each change,
+        /// the sample count through the scope, which keeps it for its next pass during a run.
         /// </summary>
         private void InitializeSetup()
         {
@@ -247,7 +248,7 @@ namespace SupplyAnalyzer
 
         private void setupDialog_ValueChange(object sender, EventArgs e)
         {
-            Analyzer.AcSetSampleSize(setupDialog.SampleCount);
+            scope.SetSampleSize(setupDialog.SampleCount);
             Analyzer.AcFFTWindow = (RLFFT.WindowType)setupDialog.WindowIndex;
             Analyzer.AcSetGainAverageCount(setupDialog.AverageCount);
         }
