@@ -142,19 +142,25 @@ public class MenuTests
         string file = Path.Combine(Path.GetTempPath(), "MenuTestsSetup.xml");
         var main = new frmSupplyAnalyzerDock();
         main.Show();
-        var amplitude = (RLNumberComboBox)main.Controls.Find("cbSignalAmplitude", true).Single();
-        var current = (RLNumberComboBox)main.Controls.Find("cbTransientCurrent2", true).Single();
-        amplitude.Value = 0.05;
-        current.SelectedIndex = 17; // 2 A
+        T Find<T>(string name) where T : Control => (T)main.Controls.Find(name, true).Single();
+        Find<RLNumberComboBox>("cbSignalAmplitude").Value = 0.05;
+        Find<RLNumberComboBox>("cbTransientCurrent2").SelectedIndex = 17; // 2 A
+        Find<RLEngineeringEdit>("edSignalFrequency").Value = 5000;
         main.SaveSetup(file);
         main.Dispose();
         main = new frmSupplyAnalyzerDock();
         main.Show();
-        Task open = main.OpenSetup(file);
-        while (!open.IsCompleted)
-            Application.DoEvents();
-        Assert.Equal(0.05, ((RLNumberComboBox)main.Controls.Find("cbSignalAmplitude", true).Single()).Value);
-        Assert.Equal(2.0, ((RLNumberComboBox)main.Controls.Find("cbTransientCurrent2", true).Single()).Value);
+        // On a fresh start, then again after the frequency was changed.
+        for (int i = 0; i < 2; i++)
+        {
+            Task open = main.OpenSetup(file);
+            while (!open.IsCompleted)
+                Application.DoEvents();
+            Assert.Equal(0.05, Find<RLNumberComboBox>("cbSignalAmplitude").Value);
+            Assert.Equal(2.0, Find<RLNumberComboBox>("cbTransientCurrent2").Value);
+            Assert.Equal(5000, Find<RLEngineeringEdit>("edSignalFrequency").Value);
+            Find<RLEngineeringEdit>("edSignalFrequency").Value = 20000;
+        }
         main.Dispose();
     }
 }

@@ -91,6 +91,7 @@ namespace BrineLix
 			{
 				_changeInitiated = true;
 				_trackBar.NumberValue = Value;
+				_changeInitiated = false;
 			}
 
 			if (ValueChange != null)
@@ -115,6 +116,7 @@ namespace BrineLix
 			{
 				_changeInitiated = true;
 				_trackBar.NumberValue = Value;
+				_changeInitiated = false;
 			}
 			if (ValueChange != null) ValueChange(this, e);
 		}
@@ -403,8 +405,7 @@ namespace BrineLix
 			}
 			set
 			{
-				// Skips one write right after this control pushed the track bar, in the same way
-				// as RLTitleNumEdit.
+				// Skips the track bar's echo while this control pushes its value to the track bar.
 				if (!_changeInitiated)
 				{
 					_value = value;
