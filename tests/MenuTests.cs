@@ -146,11 +146,12 @@ public class MenuTests
         Find<RLNumberComboBox>("cbSignalAmplitude").Value = 0.05;
         Find<RLNumberComboBox>("cbTransientCurrent2").SelectedIndex = 17; // 2 A
         Find<RLEngineeringEdit>("edSignalFrequency").Value = 5000;
+        Find<RLNumberComboBox>("cbBodeScopeChannelARange").Value = 0.03; // not in the list, as the autoscale sets it
         main.SaveSetup(file);
         main.Dispose();
         main = new frmSupplyAnalyzerDock();
         main.Show();
-        // On a fresh start, then again after the frequency was changed.
+        // On a fresh start, then again after the frequency and range were changed.
         for (int i = 0; i < 2; i++)
         {
             Task open = main.OpenSetup(file);
@@ -159,7 +160,9 @@ public class MenuTests
             Assert.Equal(0.05, Find<RLNumberComboBox>("cbSignalAmplitude").Value);
             Assert.Equal(2.0, Find<RLNumberComboBox>("cbTransientCurrent2").Value);
             Assert.Equal(5000, Find<RLEngineeringEdit>("edSignalFrequency").Value);
+            Assert.Equal("30 mV/div", Find<RLNumberComboBox>("cbBodeScopeChannelARange").Text);
             Find<RLEngineeringEdit>("edSignalFrequency").Value = 20000;
+            Find<RLNumberComboBox>("cbBodeScopeChannelARange").Value = 0.05;
         }
         main.Dispose();
     }

@@ -302,7 +302,13 @@ namespace BrineLix
         {
             set
             {
-                // Reads and writes the inner box's text, not the user control's own text.
+                // Reads and writes the inner box's text, not the user control's own text. Text not
+                // in an editable box's list leaves no item selected, as under .NET, and raises no
+                // index change; Mono would keep the last index, which Save Setup then wrote.
+                _cBox.SelectedIndexChanged -= OnSelectedIndexChange;
+                if (AllowEditing && _cBox.FindStringExact(value) < 0)
+                    _cBox.SelectedIndex = -1;
+                _cBox.SelectedIndexChanged += OnSelectedIndexChange;
                 _cBox.Text = value;
             }
             get
