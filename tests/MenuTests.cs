@@ -87,13 +87,15 @@ public class MenuTests
         var run = (Button)main.Controls.Find("btRunStop", true).Single();
         Pump(() => run.Enabled);
         ((CheckBox)main.Controls.Find("cbSignalEnabled", true).Single()).Checked = true;
-        var timer = new Timer { Interval = 1500 };
-        int ticks = 0;
+        // Each size waits, within 30 s, for the pass that applies it.
+        var timer = new Timer { Interval = 500 };
+        int ticks = 0, sizes = 0;
         timer.Tick += (s, e) =>
         {
-            if (++ticks < 3)
-                count.SelectedIndex = ticks == 1 ? 4 : 0;
-            else
+            int size = analyzer.AcFFTFrequencyData.Count * 2;
+            if (sizes == 0 || sizes == 1 && size == 512)
+                count.SelectedIndex = sizes++ == 0 ? 4 : 0;
+            else if (sizes == 2 && size == 8192 || ++ticks == 60)
             {
                 timer.Stop();
                 Item(main, "E&xit").PerformClick();
@@ -101,16 +103,16 @@ public class MenuTests
         };
         timer.Start();
         run.PerformClick();
-        Pump(() => main.IsDisposed);
+        Pump(() => main.IsDisposed, 40000);
         Assert.True(main.IsDisposed);
         Assert.Equal(8192 / 2, analyzer.AcFFTFrequencyData.Count);
         setup.Dispose();
     }
 
-    static void Pump(Func<bool> done)
+    static void Pump(Func<bool> done, int ms = 10000)
     {
         var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 10000)
+        while (!done() && watch.ElapsedMilliseconds < ms)
             Application.DoEvents();
     }
 

@@ -47,8 +47,11 @@ public class ScopeTests
         return scope;
     }
 
-    /// <summary>Clicks a run button with the signal on, stops after `stopAfter` ticks of 0.5 s (0: Single), calling `tick` on each.</summary>
-    static void Run(fmScope scope, string button, int stopAfter = 0, Action<int> tick = null)
+    /// <summary>
+    /// Clicks a run button with the signal on, stops after `stopAfter` ticks of 0.5 s (0: Single)
+    /// or at the first tick for which `tick`, called on each, says it is done.
+    /// </summary>
+    static void Run(fmScope scope, string button, int stopAfter = 0, Func<int, bool> tick = null)
     {
         Get<CheckBox>(scope, "cbSignalEnabled").Checked = true;
         var timer = new System.Windows.Forms.Timer { Interval = 500 };
@@ -56,8 +59,7 @@ public class ScopeTests
         timer.Tick += (s, e) =>
         {
             ticks++;
-            tick?.Invoke(ticks);
-            if (ticks == stopAfter)
+            if (tick?.Invoke(ticks) == true || ticks == stopAfter)
             {
                 timer.Stop();
                 Get<Button>(scope, button).PerformClick();
@@ -66,7 +68,7 @@ public class ScopeTests
         if (stopAfter > 0)
             timer.Start();
         Get<Button>(scope, button).PerformClick();
-        Pump(() => !scope.ScopeInProgress && Get<Button>(scope, button).Text != "Stop");
+        Pump(() => !scope.ScopeInProgress && Get<Button>(scope, button).Text != "Stop", 10000 + stopAfter * 500);
         timer.Dispose();
     }
 
@@ -123,13 +125,16 @@ public class ScopeTests
         var chart = Get<RLChart>(scope, "rlChart2");
         var analyzer = Get<DalneRel>(main, "Analyzer");
         double edited = 0;
-        Tuple<double, int, int> trigger = null;
-        Run(scope, "btRunStop", 6, tick =>
+        // Each change waits, within 30 s, for the pass that applies it.
+        Run(scope, "btRunStop", 60, tick =>
         {
-            if (tick == 3) edited = analyzer.AcInjectionFrequency;
-            if (tick == 3) trigger = Tuple.Create(Sim<double[]>("TrigLevel")[1], Sim<int[]>("TrigCondition")[1], Sim<int>("TrigChannel"));
-            if (tick == 3) Get<RLTrackBar>(scope, "tbSignalFrequency").Value = 36;
-            if (tick != 1) return;
+            if (edited == 0 && tick > 1 && Math.Abs(analyzer.AcInjectionFrequency - 10e3) < 500)
+            {
+                edited = analyzer.AcInjectionFrequency;
+                Get<RLTrackBar>(scope, "tbSignalFrequency").Value = 36;
+            }
+            if (tick > 1)
+                return analyzer.AcInjectionFrequency > 30e3;
             var edit = (RLNumEdit)Get<RLEngineeringEdit>(scope, "edSignalFrequency").Controls["NumEdit1"];
             edit.Text = "10";
             edit.ValidateValue();
@@ -146,7 +151,9 @@ public class ScopeTests
             Get<RLTitleComboBox>(scope, "cbBodeScopeTriggerEdge").SelectedIndex = 1;
             Call(scope, "rlChart2_YTriggerChanged", null, new GraphEventArgs { YValue = 0.02 });
             Get<RadioButton>(scope, "rbBodeScopeChannelB").Checked = true;
+            return false;
         });
+        var trigger = Tuple.Create(Sim<double[]>("TrigLevel")[1], Sim<int[]>("TrigCondition")[1], Sim<int>("TrigChannel"));
         Assert.Equal(5e-4, chart.ChartAreas[0].AxisX2.Maximum, 6);
         Assert.Equal(0.5 - 0.2, chart.ChartAreas[0].AxisY.Maximum, 6);
         Assert.True(analyzer.AcFilterEnabled);

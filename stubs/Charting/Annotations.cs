@@ -15,32 +15,33 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Annotation : ChartNamedElement
     {
         public virtual string AnnotationType { get { return ""; } }
-        public double X { get; set { field = value; Changed(); } } = double.NaN;
-        public double Y { get; set { field = value; Changed(); } } = double.NaN;
-        public double Width { get; set { field = value; Changed(); } } = double.NaN;
-        public double Height { get; set { field = value; Changed(); } } = double.NaN;
-        public double AnchorX { get; set { field = value; Changed(); } } = double.NaN;
-        public double AnchorY { get; set { field = value; Changed(); } } = double.NaN;
-        public Axis AxisX { get; set { field = value; Changed(); } }
-        public Axis AxisY { get; set { field = value; Changed(); } }
-        public string ClipToChartArea { get; set { field = value; Changed(); } } = "NotSet";
+        internal override bool Drawn { get { return Visible; } }
+        public double X { get; set { Set(ref field, value); } } = double.NaN;
+        public double Y { get; set { Set(ref field, value); } } = double.NaN;
+        public double Width { get; set { Set(ref field, value); } } = double.NaN;
+        public double Height { get; set { Set(ref field, value); } } = double.NaN;
+        public double AnchorX { get; set { Set(ref field, value); } } = double.NaN;
+        public double AnchorY { get; set { Set(ref field, value); } } = double.NaN;
+        public Axis AxisX { get; set { Set(ref field, value); } }
+        public Axis AxisY { get; set { Set(ref field, value); } }
+        public string ClipToChartArea { get; set { Set(ref field, value); } } = "NotSet";
         public bool IsSizeAlwaysRelative { get; set; } = true;
-        public bool Visible { get; set { field = value; Changed(); } } = true;
+        public bool Visible { get; set { Set(ref field, value); } } = true;
         public bool AllowMoving { get; set; }
         public bool AllowSelecting { get; set; }
         public bool AllowResizing { get; set; }
         public bool AllowTextEditing { get; set; }
         public bool AllowPathEditing { get; set; }
         public bool IsSelected { get; set; }
-        public Color LineColor { get; set { field = value; Changed(); } } = Color.Black;
-        public int LineWidth { get; set { field = value; Changed(); } } = 1;
-        public ChartDashStyle LineDashStyle { get; set { field = value; Changed(); } } = ChartDashStyle.Solid;
-        public Color BackColor { get; set { field = value; Changed(); } } = Color.Empty;
-        public Color ForeColor { get; set { field = value; Changed(); } } = Color.Black;
-        public Font Font { get; set { field = value; Changed(); } } = new Font("Microsoft Sans Serif", 8f);
-        public ContentAlignment Alignment { get; set { field = value; Changed(); } } = ContentAlignment.MiddleCenter;
-        public ContentAlignment AnchorAlignment { get; set { field = value; Changed(); } } = ContentAlignment.BottomCenter;
-        public virtual string Text { get; set { field = value; Changed(); } } = "";
+        public Color LineColor { get; set { Set(ref field, value); } } = Color.Black;
+        public int LineWidth { get; set { Set(ref field, value); } } = 1;
+        public ChartDashStyle LineDashStyle { get; set { Set(ref field, value); } } = ChartDashStyle.Solid;
+        public Color BackColor { get; set { Set(ref field, value); } } = Color.Empty;
+        public Color ForeColor { get; set { Set(ref field, value); } } = Color.Black;
+        public Font Font { get; set { Set(ref field, value); } } = new Font("Microsoft Sans Serif", 8f);
+        public ContentAlignment Alignment { get; set { Set(ref field, value); } } = ContentAlignment.MiddleCenter;
+        public ContentAlignment AnchorAlignment { get; set { Set(ref field, value); } } = ContentAlignment.BottomCenter;
+        public virtual string Text { get; set { Set(ref field, value); } } = "";
         public object Tag { get; set; }
 
         static double Or0(double v) { return double.IsNaN(v) ? 0 : v; }
@@ -108,7 +109,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>Shared by the horizontal and vertical lines.</summary>
     public class LineAnnotation : Annotation
     {
-        public bool IsInfinitive { get; set { field = value; Changed(); } }
+        public bool IsInfinitive { get; set { Set(ref field, value); } }
         internal virtual bool Horizontal { get { return false; } }
         internal override RectangleF Bounds(Graphics g)
         {

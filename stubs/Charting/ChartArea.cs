@@ -11,18 +11,18 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public class LabelStyle : ChartElement
     {
-        public Color ForeColor { get; set { field = value; Changed(); } } = Color.Black;
-        public string Format { get; set { field = value; Changed(); } } = "";
+        public Color ForeColor { get; set { Set(ref field, value); } } = Color.Black;
+        public string Format { get; set { Set(ref field, value); } } = "";
         public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
-        public bool Enabled { get; set { field = value; Changed(); } } = true;
+        public bool Enabled { get; set { Set(ref field, value); } } = true;
     }
 
     public class Grid : ChartElement
     {
-        public bool Enabled { get; set { field = value; Changed(); } } = true;
-        public Color LineColor { get; set { field = value; Changed(); } } = Color.Black;
+        public bool Enabled { get; set { Set(ref field, value); } } = true;
+        public Color LineColor { get; set { Set(ref field, value); } } = Color.Black;
         public int LineWidth { get; set; } = 1;
-        public ChartDashStyle LineDashStyle { get; set { field = value; Changed(); } } = ChartDashStyle.Solid;
+        public ChartDashStyle LineDashStyle { get; set { Set(ref field, value); } } = ChartDashStyle.Solid;
         /// <summary>Step between lines in axis units; NaN or 0 follows the axis interval.</summary>
         public double Interval { get; set; } = double.NaN;
     }
@@ -74,13 +74,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         public bool IsUserEnabled { get; set; }
         public bool IsUserSelectionEnabled { get; set; }
-        public AxisType AxisType { get; set { field = value; Changed(); } }
-        public Color LineColor { get; set { field = value; Changed(); } } = Color.Red;
-        public int LineWidth { get; set { field = value; Changed(); } } = 1;
-        public Color SelectionColor { get; set { field = value; Changed(); } } = Color.LightGray;
-        public double Position { get; set { field = value; Changed(); } } = double.NaN;
-        public double SelectionStart { get; set { field = value; Changed(); } } = double.NaN;
-        public double SelectionEnd { get; set { field = value; Changed(); } } = double.NaN;
+        public AxisType AxisType { get; set { Set(ref field, value); } }
+        public Color LineColor { get; set { Set(ref field, value); } } = Color.Red;
+        public int LineWidth { get; set { Set(ref field, value); } } = 1;
+        public Color SelectionColor { get; set { Set(ref field, value); } } = Color.LightGray;
+        public double Position { get; set { Set(ref field, value); } } = double.NaN;
+        public double SelectionStart { get; set { Set(ref field, value); } } = double.NaN;
+        public double SelectionEnd { get; set { Set(ref field, value); } } = double.NaN;
     }
 
     public class CursorEventArgs : EventArgs
@@ -104,17 +104,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         /// <summary>NaN means automatic from the data (NaN until the area is scaled).</summary>
-        public double Minimum { get { return double.IsNaN(min) ? autoMin : min; } set { min = value; Changed(); } }
-        public double Maximum { get { return double.IsNaN(max) ? autoMax : max; } set { max = value; Changed(); } }
+        public double Minimum { get { return double.IsNaN(min) ? autoMin : min; } set { Set(ref min, value); } }
+        public double Maximum { get { return double.IsNaN(max) ? autoMax : max; } set { Set(ref max, value); } }
         /// <summary>Label and grid step in axis units (decades on logarithmic axes); NaN or 0 is automatic.</summary>
-        public double Interval { get { return double.IsNaN(interval) || interval <= 0 ? autoInterval : interval; } set { interval = value; Changed(); } }
-        public bool IsLogarithmic { get; set { field = value; Changed(); } }
-        public AxisEnabled Enabled { get; set { field = value; Changed(); } } = AxisEnabled.Auto;
-        public string Title { get; set { field = value; Changed(); } } = "";
-        public Font TitleFont { get; set { field = value; Changed(); } } = new Font("Microsoft Sans Serif", 8f);
-        public Color TitleForeColor { get; set { field = value; Changed(); } } = Color.Black;
-        public Color LineColor { get; set { field = value; Changed(); } } = Color.Black;
-        public int LineWidth { get; set { field = value; Changed(); } } = 1;
+        public double Interval { get { return double.IsNaN(interval) || interval <= 0 ? autoInterval : interval; } set { Set(ref interval, value); } }
+        public bool IsLogarithmic { get; set { Set(ref field, value); } }
+        public AxisEnabled Enabled { get; set { Set(ref field, value); } } = AxisEnabled.Auto;
+        public string Title { get; set { Set(ref field, value); } } = "";
+        public Font TitleFont { get; set { Set(ref field, value); } } = new Font("Microsoft Sans Serif", 8f);
+        public Color TitleForeColor { get; set { Set(ref field, value); } } = Color.Black;
+        public Color LineColor { get; set { Set(ref field, value); } } = Color.Black;
+        public int LineWidth { get; set { Set(ref field, value); } } = 1;
         public IntervalAutoMode IntervalAutoMode { get; set; }
         public LabelAutoFitStyles LabelAutoFitStyle { get; set; }
         public int LabelAutoFitMinFontSize { get; set; } = 6;
@@ -292,8 +292,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Axis AxisY { get; private set; }
         public Axis AxisY2 { get; private set; }
         public Axis[] Axes { get { return new[] { AxisY, AxisY2, AxisX, AxisX2 }; } }
-        public Color BackColor { get; set { field = value; Changed(); } } = Color.Empty;
-        public bool Visible { get; set { field = value; Changed(); } } = true;
+        public Color BackColor { get; set { Set(ref field, value); } } = Color.Empty;
+        public bool Visible { get; set { Set(ref field, value); } } = true;
         public ElementPosition Position { get; } = new ElementPosition();
         public ElementPosition InnerPlotPosition { get; } = new ElementPosition();
         public Cursor CursorX { get; } = new Cursor();

@@ -24,21 +24,29 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum Docking { Top, Right, Bottom, Left }
 
     /// <summary>
-    /// Base of the chart's parts. As in the real control, setting a property that the drawing
-    /// reads repaints the chart: the part's own, set when it joins a chart collection, else its
-    /// owner's (an area's axes, cursors and positions; an axis' labels, grids and tick marks).
+    /// Base of the chart's parts. As in the real control, a new value of a property that the drawing
+    /// reads repaints the chart, unless the part is not drawn before or after it (a hidden
+    /// annotation): the part's own chart, set when it joins a chart collection, else its owner's
+    /// (an area's axes, cursors and positions; an axis' labels, grids and tick marks).
     /// </summary>
     public class ChartElement
     {
         internal ChartElement Owner;
         internal Chart Chart { get => field ?? Owner?.Chart; set; }
-        internal void Changed() { Chart?.Invalidate(); }
+        internal virtual bool Drawn { get { return true; } }
+        internal void Set<T>(ref T f, T value)
+        {
+            if (EqualityComparer<T>.Default.Equals(f, value)) return;
+            bool drawn = Drawn;
+            f = value;
+            if (drawn || Drawn) Chart?.Invalidate();
+        }
     }
 
     /// <summary>Base of everything found by name in a chart collection.</summary>
     public class ChartNamedElement : ChartElement
     {
-        public string Name { get; set { field = value; Changed(); } } = "";
+        public string Name { get; set { Set(ref field, value); } } = "";
         public override string ToString() { return Name; }
     }
 
@@ -82,11 +90,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class ElementPosition : ChartElement
     {
         float x, y, w = 100, h = 100;
-        public bool Auto { get; set { field = value; Changed(); } } = true;
-        public float X { get { return x; } set { x = value; Auto = false; } }
-        public float Y { get { return y; } set { y = value; Auto = false; } }
-        public float Width { get { return w; } set { w = value; Auto = false; } }
-        public float Height { get { return h; } set { h = value; Auto = false; } }
+        public bool Auto { get; set { Set(ref field, value); } } = true;
+        public float X { get { return x; } set { Set(ref x, value); Auto = false; } }
+        public float Y { get { return y; } set { Set(ref y, value); Auto = false; } }
+        public float Width { get { return w; } set { Set(ref w, value); Auto = false; } }
+        public float Height { get { return h; } set { Set(ref h, value); Auto = false; } }
         internal RectangleF Rect { get { return new RectangleF(x, y, w, h); } }
     }
 
@@ -117,16 +125,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Series() { }
         public Series(string name) { Name = name; }
         public DataPointCollection Points { get; } = new DataPointCollection();
-        public string ChartArea { get; set { field = value; Changed(); } } = "";
-        public SeriesChartType ChartType { get; set { field = value; Changed(); } } = SeriesChartType.Line;
-        public AxisType XAxisType { get; set { field = value; Changed(); } }
-        public AxisType YAxisType { get; set { field = value; Changed(); } }
+        public string ChartArea { get; set { Set(ref field, value); } } = "";
+        public SeriesChartType ChartType { get; set { Set(ref field, value); } } = SeriesChartType.Line;
+        public AxisType XAxisType { get; set { Set(ref field, value); } }
+        public AxisType YAxisType { get; set { Set(ref field, value); } }
         public Color Color { get; set; } = Color.Empty;
-        public int BorderWidth { get; set { field = value; Changed(); } } = 1;
-        public bool Enabled { get; set { field = value; Changed(); } } = true;
-        public bool IsVisibleInLegend { get; set { field = value; Changed(); } } = true;
+        public int BorderWidth { get; set { Set(ref field, value); } } = 1;
+        public bool Enabled { get; set { Set(ref field, value); } } = true;
+        public bool IsVisibleInLegend { get; set { Set(ref field, value); } } = true;
         public string AxisLabel { get; set; } = "";
-        public MarkerStyle MarkerStyle { get; set { field = value; Changed(); } }
+        public MarkerStyle MarkerStyle { get; set { Set(ref field, value); } }
         /// <summary>"name=value" pairs separated by commas.</summary>
         public string CustomProperties { get; set; } = "";
 
@@ -143,17 +151,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         public Title() { }
         public Title(string text) { Text = text; }
-        public string Text { get; set { field = value; Changed(); } } = "";
-        public Font Font { get; set { field = value; Changed(); } } = new Font("Microsoft Sans Serif", 8f);
+        public string Text { get; set { Set(ref field, value); } } = "";
+        public Font Font { get; set { Set(ref field, value); } } = new Font("Microsoft Sans Serif", 8f);
         public Color ForeColor { get; set; } = Color.Black;
         public bool Visible { get; set; } = true;
     }
 
     public class Legend : ChartNamedElement
     {
-        public bool Enabled { get; set { field = value; Changed(); } } = true;
-        public Docking Docking { get; set { field = value; Changed(); } } = Docking.Right;
-        public string DockedToChartArea { get; set { field = value; Changed(); } } = "NotSet";
+        public bool Enabled { get; set { Set(ref field, value); } } = true;
+        public Docking Docking { get; set { Set(ref field, value); } } = Docking.Right;
+        public string DockedToChartArea { get; set { Set(ref field, value); } } = "NotSet";
         public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
         public Color ForeColor { get; set; } = Color.Black;
         public Color BackColor { get; set; } = Color.Empty;

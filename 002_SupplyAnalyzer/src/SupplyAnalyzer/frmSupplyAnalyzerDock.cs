@@ -41,6 +41,8 @@ namespace SupplyAnalyzer
             InitializeTransient();
             InitializeRL2000();
             tabControl.SelectedTab = tpScope;
+            // Started once every window exists: the transient window's constructor pumps events.
+            connectionTimer.Start();
         }
 
         /// <summary>
@@ -69,7 +71,6 @@ namespace SupplyAnalyzer
             scope.DockControl.OnDock += (s, e) => scope.DockControl.DockForm(tabControl, tpScope, 0);
             scope.DockControl.OnUnDock += (s, e) => scope.DockControl.UnDockForm(tabControl, tpScope);
             scope.DockControl.DockForm(tabControl, tpScope, 0);
-            connectionTimer.Start();
         }
 
         private void connectionTimer_Tick(object sender, EventArgs e)
