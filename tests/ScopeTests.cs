@@ -200,8 +200,17 @@ public class ScopeTests
     {
         var scope = Open(out var main);
         var tabs = main.Controls.OfType<TabControl>().Single();
+        var menu = Get<ContextMenuStrip>(main, "tabContextMenu");
+        // Opens the tab menu at a point of the tab control, as a right-click there does, and clicks Undock.
+        void Undock(System.Drawing.Point at)
+        {
+            Cursor.Position = tabs.PointToScreen(at);
+            menu.Show(tabs, at);
+            ((ToolStripMenuItem)Get(main, "undockToolStripMenuItem")).PerformClick();
+            menu.Close();
+        }
         IntPtr docked = scope.Handle;
-        ((ToolStripMenuItem)Get(main, "undockToolStripMenuItem")).PerformClick();
+        Undock(new System.Drawing.Point(tabs.Width / 2, tabs.Height / 2));
         Assert.True(scope.TopLevel);
         Assert.NotEqual(docked, scope.Handle); // a new top-level window, not the hidden child one
         Assert.True(tabs.SelectedTab.Visible);
@@ -209,6 +218,14 @@ public class ScopeTests
         scope.Close();
         Assert.False(scope.TopLevel);
         Assert.Same(tabs.TabPages[0], Get<TabPage>(main, "tpScope"));
+        // Docked back while the page now at its place was selected, the scope is the page shown.
+        Assert.True(tabs.TabPages[0].Visible && !tabs.TabPages[1].Visible);
+        // Undock from the Transient header, the scope still selected.
+        var header = tabs.GetTabRect(1);
+        Undock(new System.Drawing.Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+        var transient = Get<fmTransient>(main, "transient");
+        Assert.True(transient.TopLevel && !scope.TopLevel);
+        transient.Close();
         main.Close();
     }
 }

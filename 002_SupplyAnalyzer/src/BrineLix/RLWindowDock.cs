@@ -77,7 +77,11 @@ namespace BrineLix
             {
                 Location = TControl.TabPages.Count;
             }
+            // Mono keeps the selected index through the insert, so the shown page is selected again
+            // at its new index before the page is; else selecting the page at that index shows nothing.
+            TabPage shown = TControl.SelectedTab;
             TControl.TabPages.Insert(Location, TPage);
+            TControl.SelectedTab = shown;
             TControl.SelectedTab = TPage;
             Docked = true;
             

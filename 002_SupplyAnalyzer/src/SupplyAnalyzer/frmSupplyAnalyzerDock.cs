@@ -31,6 +31,7 @@ namespace SupplyAnalyzer
         /// the instrument while the transient runs.
         /// </summary>
         private bool transientInProgress;
+        private TabPage menuTab;
 
         public frmSupplyAnalyzerDock()
         {
@@ -129,13 +130,24 @@ namespace SupplyAnalyzer
         }
 
         /// <summary>
-        /// Undocks the window of the selected tab; closing the floating window docks it back.
+        /// The tab menu acts on the tab whose header it was opened over, else on the selected tab.
+        /// </summary>
+        private void tabContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            menuTab = tabControl.SelectedTab;
+            for (int i = 0; i < tabControl.TabCount; i++)
+                if (tabControl.GetTabRect(i).Contains(tabControl.PointToClient(MousePosition)))
+                    menuTab = tabControl.TabPages[i];
+        }
+
+        /// <summary>
+        /// Undocks the window of the menu's tab; closing the floating window docks it back.
         /// </summary>
         private void undockToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (tabControl.SelectedTab == tpScope)
+            if (menuTab == tpScope)
                 scope.DockControl.TriggerUnDockEvent();
-            else if (tabControl.SelectedTab == tpTransient)
+            else if (menuTab == tpTransient)
                 transient.DockControl.TriggerUnDockEvent();
         }
 
