@@ -39,6 +39,11 @@ namespace EvroRen
             table.AutoSize = true;
             table.Dock = DockStyle.Top;
             table.Font = new Font("Arial", 8.25f);
+            // The columns size to their contents. Under Mono the areas that a cell leaves when its
+            // column widens or narrows, or that the page shown before left, are not repainted, so
+            // the table is repainted whole after each layout and each time the window is shown.
+            table.Layout += (s, e) => table.Invalidate(true);
+            VisibleChanged += (s, e) => table.Invalidate(true);
 
             Button btHelp = new Button();
             btHelp.Text = "?";
