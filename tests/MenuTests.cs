@@ -85,7 +85,7 @@ public class MenuTests
         // A Bode run starts at 16.384 k samples: lowered to 512, raised to 8.192 k, then File > Exit.
         main.Show();
         var run = (Button)main.Controls.Find("btRunStop", true).Single();
-        Pump(() => run.Enabled);
+        ScopeTests.Pump(() => run.Enabled);
         ((CheckBox)main.Controls.Find("cbSignalEnabled", true).Single()).Checked = true;
         // Each size waits, within 30 s, for the pass that applies it.
         var timer = new Timer { Interval = 500 };
@@ -103,17 +103,10 @@ public class MenuTests
         };
         timer.Start();
         run.PerformClick();
-        Pump(() => main.IsDisposed, 40000);
+        ScopeTests.Pump(() => main.IsDisposed, 40000);
         Assert.True(main.IsDisposed);
         Assert.Equal(8192 / 2, analyzer.AcFFTFrequencyData.Count);
         setup.Dispose();
-    }
-
-    static void Pump(Func<bool> done, int ms = 10000)
-    {
-        var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < ms)
-            Application.DoEvents();
     }
 
     [Fact]

@@ -20,7 +20,7 @@ public class ScopeTests
 
     static T Sim<T>(string name) => (T)typeof(M2kSimulator).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
-    static void Pump(Func<bool> done, int ms = 10000)
+    internal static void Pump(Func<bool> done, int ms = 10000)
     {
         var watch = Stopwatch.StartNew();
         while (!done() && watch.ElapsedMilliseconds < ms)

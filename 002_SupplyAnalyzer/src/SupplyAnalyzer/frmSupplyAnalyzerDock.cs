@@ -134,9 +134,10 @@ namespace SupplyAnalyzer
         /// </summary>
         private void tabContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            System.Drawing.Point at = tabControl.PointToClient(MousePosition);
             menuTab = tabControl.SelectedTab;
             for (int i = 0; i < tabControl.TabCount; i++)
-                if (tabControl.GetTabRect(i).Contains(tabControl.PointToClient(MousePosition)))
+                if (tabControl.GetTabRect(i).Contains(at))
                     menuTab = tabControl.TabPages[i];
         }
 
