@@ -98,9 +98,9 @@ namespace BrineLix
         public void AddItems(object[] items)
         {
             _cBox.Items.AddRange(items);
-            // Selects the first item, so an empty array throws here because index 0 does not
-            // exist.
-            _cBox.SelectedIndex = 0;
+            // Selects the first item when the list has any.
+            if (_cBox.Items.Count > 0)
+                _cBox.SelectedIndex = 0;
         }
 
         /// <summary>
