@@ -82,6 +82,7 @@ namespace BrineLix
 			{
 				_changeInitiated = true;
 				_trackBar.NumberValue = Value;
+				_changeInitiated = false;
 			}
 		}
 
