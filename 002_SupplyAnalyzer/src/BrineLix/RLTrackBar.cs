@@ -197,10 +197,10 @@ namespace BrineLix
         {
             _valueList.AddRange(values);
             this.Maximum = _valueList.Count - 1;
-            if (_engineeringEdit != null)
+            if (_engineeringEdit != null && _valueList.Count > 0)
             {
-                // The linked editor receives the highest index, not the highest value.
-                _engineeringEdit.MaxValue = this.Maximum;
+                // The linked editor receives the highest value, the last entry of the ascending list.
+                _engineeringEdit.MaxValue = _valueList[_valueList.Count - 1];
             }
             UpdateTickFrequency();
         }
