@@ -95,7 +95,7 @@ namespace EvroRen
 
             for (int i = 0; i < numSweeps; i++)
             {
-                int chartindex = 2 + i;
+                int chartindex = 2 + i * 2;
 
                 // Rows may be fewer than series; missing rows are skipped, not added.
                 if (index < dgDataView.Rows.Count)
