@@ -157,10 +157,13 @@ namespace EvroRen
                             xmlSerialisedForm.WriteElementString("Title", chartC.Titles[0].Text.ToString(CultureInfo.InvariantCulture));
                         else
                             xmlSerialisedForm.WriteElementString("Title", "");
-                        // The chart-level ChartType is taken from the first series, so this
-                        // requires at least one series. The reader does not use this element; each
+                        // The chart-level ChartType is taken from the first series, and is empty
+                        // when there is no series. The reader does not use this element; each
                         // series carries its own ChartType.
-                        xmlSerialisedForm.WriteElementString("ChartType", chartC.Series[0].ChartType.ToString(CultureInfo.InvariantCulture));
+                        if (chartC.Series.Count > 0)
+                            xmlSerialisedForm.WriteElementString("ChartType", chartC.Series[0].ChartType.ToString(CultureInfo.InvariantCulture));
+                        else
+                            xmlSerialisedForm.WriteElementString("ChartType", "");
                         xmlSerialisedForm.WriteElementString("ScopeChartArea", chartC.ScopeChartArea.ToString(CultureInfo.InvariantCulture));
                         xmlSerialisedForm.WriteElementString("FirstCursorView", chartC.FirstCursorView.ToString(CultureInfo.InvariantCulture));
                         // The chart areas
