@@ -49,6 +49,7 @@ namespace SupplyAnalyzer
             if (_valueChanged && !_ignoreEvent)
             {
                 newValue = true;
+                _valueChanged = false;
                 if (cbDcCurrent.Value == 0)
                 {
                     Reset();
@@ -67,7 +68,6 @@ namespace SupplyAnalyzer
         {
                     cbDcCurrentEnabled.Enabled = true;
                 }
-                _valueChanged = false;
             }
 
             return newValue;
@@ -77,7 +77,7 @@ namespace SupplyAnalyzer
         {
             try
             {
-                if (Analyzer.AcMeterConnected && Analyzer.AcCurrentProbeConnected)
+                if (Analyzer.AcMeterConnected)
                 {
                     if (!Analyzer.AcCurrentProbeConnected || probeError)
                     {
@@ -226,6 +226,7 @@ namespace SupplyAnalyzer
                 if (!success)
                 {
                     Reset();
+                    return;
                 }
                 else
                 {
