@@ -169,6 +169,8 @@ namespace SupplyAnalyzer
         {
             // Cancelling the close keeps this instance and its selections alive, so the properties
             // can still be read after the user closes the window.
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             e.Cancel = true;
             this.Hide();
         }
