@@ -239,9 +239,8 @@ namespace SupplyAnalyzer
                     _timer.Start();
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                _timerCompletionSource.TrySetException(e);
                 _timerCompletionSource.TrySetResult(true);
                 _timer.Start();
             }
@@ -331,7 +330,8 @@ namespace SupplyAnalyzer
                 cbMeterIndex.Items.Add(text);
             }
 
-            cbMeterIndex.SelectedIndex = 0;
+            if (cbMeterIndex.Items.Count > 0)
+                cbMeterIndex.SelectedIndex = 0;
         }
 
         /// <summary>
