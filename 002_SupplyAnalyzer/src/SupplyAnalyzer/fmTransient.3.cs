@@ -989,7 +989,7 @@ namespace SupplyAnalyzer
 				}
 				else
 				{
-					cbTransientTriggerLevel.Enabled = false;
+					UpdateTriggerLevelEnable();
 				}
 				UpdateTransientLoadCurrentAxis(0.01);
 			}
