@@ -553,7 +553,7 @@ namespace SupplyAnalyzer
             this.cbTransientCurrent1.MaximumSize = new System.Drawing.Size(80, 38);
             this.cbTransientCurrent1.MaxValue = 100D;
             this.cbTransientCurrent1.MinimumSize = new System.Drawing.Size(75, 38);
-            this.cbTransientCurrent1.MinValue = 0.01D;
+            this.cbTransientCurrent1.MinValue = 0D;
             this.cbTransientCurrent1.Name = "cbTransientCurrent1";
             this.cbTransientCurrent1.NumericOnly = true;
             this.cbTransientCurrent1.SelectedIndex = 27;
