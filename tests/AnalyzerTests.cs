@@ -33,6 +33,9 @@ public class AnalyzerTests
         Assert.Equal(M2kSimulator.Serial, analyzer.AcMeterSerialNumber);
         Assert.Equal("RL1201", analyzer.AcMotherBoardName);
         Assert.Equal(2050, analyzer.AcGetCalibrationData().dacOffset[0]);
+        analyzer.AcSetCurrentProbeTrigger(1, 1.0, 0, 0, 0, false);  // a normal trigger waits for its edge
+        analyzer.CheckConnections();  // the poll reads samples without waiting, then puts the trigger back
+        Assert.Equal((int)M2K_TRIGGER_MODE.ANALOG, ScopeTests.Sim<int[]>("TrigMode")[1]);
         M2kSimulator.Plugged = false;
         analyzer.CheckConnections();
         Assert.Equal(1, disconnects);

@@ -18,7 +18,7 @@ public class ScopeTests
     static void Call(object o, string name, params object[] args) =>
         o.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
-    static T Sim<T>(string name) => (T)typeof(M2kSimulator).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+    internal static T Sim<T>(string name) => (T)typeof(M2kSimulator).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
     internal static void Pump(Func<bool> done, int ms = 10000)
     {

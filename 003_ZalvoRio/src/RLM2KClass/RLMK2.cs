@@ -2048,20 +2048,21 @@ namespace RLM2KClass
                 if (trigChn < 2)
                 {
                     M2K_TRIGGER_CONDITION_ANALOG triggerCondition = trig.getAnalogCondition(trigChn);
+                    M2K_TRIGGER_MODE triggerMode = trig.getAnalogMode(trigChn);
                     trig.setAnalogMode(trigChn, M2K_TRIGGER_MODE.ALWAYS);
                     ain.enableChannel(0, true);
                     ain.enableChannel(1, true);
                     ain.cancelAcquisition();
                     ain.startAcquisition(sampleCount);
                     // The trigger mode is forced to ALWAYS so this read returns without waiting
-                    // for an edge. Only the condition is restored afterwards; the mode stays
-                    // ALWAYS until SetTrigger runs again.
+                    // for an edge. The condition and the mode are restored afterwards.
                     data.Clear();
                     result = GetData(msTimeOut, ref data, sampleCount);
                     ain.stopAcquisition();
                     ain.enableChannel(0, false);
                     ain.enableChannel(1, false);
                     trig.setAnalogCondition(trigChn, triggerCondition);
+                    trig.setAnalogMode(trigChn, triggerMode);
                 }
             }
             return result;
@@ -2088,8 +2089,11 @@ namespace RLM2KClass
                 {
                     if (task.IsCompleted)
                     {
-                        data = task.Result;
-                        dataTaken = true;
+                        if (task.Status == TaskStatus.RanToCompletion)
+                        {
+                            data = task.Result;
+                            dataTaken = true;
+                        }
                         break;
                     }
                     Application.DoEvents();
