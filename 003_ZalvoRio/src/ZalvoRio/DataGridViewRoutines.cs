@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 // This file has some common functions of a database stored in a data grid.
 // The first column is the X and the second column is the Y.
@@ -43,24 +44,35 @@ namespace ZalvoRio
             bool convertValid = false;
 
             int c, r;
+            bool dataOK = true;
 
 
             double lastX = double.MinValue, lastY = double.MinValue, y;
 
             for (r = 0; r < dg.Rows.Count; r++)
             {
+                if (dg.Rows[r].IsNewRow) continue;
                 for (c = 0; c < dg.Columns.Count; c++)
                 {
+                    if (dg.Rows[r].Cells[c].Value == null)
+                    {
+                        dataOK = false;
+                        continue;
+                    }
                     string itemString = dg.Rows[r].Cells[c].Value.ToString();
 
                     y = MiviVo.EngineeringStringToDouble(itemString, ref convertValid);
+                    if (convertValid) dataOK = false;
 
                     if (c == 0)
                     {
+                        if (y < minX || y > maxX) dataOK = false;
+                        if (monotonicX && y <= lastX) dataOK = false;
                         lastX = y;
                     }
                     else
                     {
+                        if (y < minY || y > maxY) dataOK = false;
                         lastY = y;
                     }
 
@@ -68,7 +80,7 @@ namespace ZalvoRio
 
             }
 
-            return convertValid;
+            return dataOK;
 
         }
 
@@ -473,7 +485,7 @@ namespace ZalvoRio
 
                             for (int c = 0; c < 2; c++)
                             {
-                                string s = dg.Rows[r].Cells[c].Value.ToString();
+                                string s = Convert.ToString(dg.Rows[r].Cells[c].Value);
 
                                 double val = 0;
                                 bool convertValid = false;
@@ -489,11 +501,11 @@ namespace ZalvoRio
                                 {
                                     // A leading '+' on a non-negative value is kept, so "+1e-20"
                                     // is written as "+1E-20".
-                                    if (val >= 0 && s[0] == '+')
-                                    { valueStrings[c] = "+" + val.ToString(); }
+                                    if (val >= 0 && s.StartsWith("+"))
+                                    { valueStrings[c] = "+" + val.ToString(CultureInfo.InvariantCulture); }
                                     else
                                     {
-                                        valueStrings[c] = val.ToString();
+                                        valueStrings[c] = val.ToString(CultureInfo.InvariantCulture);
                                     }
                                 }
                                 else
