@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace ZalvoRio
 {
     /// <summary>
-    /// Keeps a running sum so each new sample costs one add and at most one subtract.
+    /// Keeps a running sum so each new sample costs one add and usually at most one subtract.
     /// </summary>
     public class DoubleMovingAverage
     {
@@ -29,7 +29,7 @@ namespace ZalvoRio
             sampleAccumulator += newSample;
             samples.Enqueue(newSample);
 
-            if (samples.Count > WindowSize)
+            while (samples.Count > WindowSize)
             {
                 sampleAccumulator -= samples.Dequeue();
             }
