@@ -185,8 +185,8 @@ namespace BrineLix
                 AddValue(value);
             }
             // Limits come from the first and last entries, so values are expected largest first,
-            // and an empty array throws here. Unlike AddItems, no item is selected.
-            if (setLimits)
+            // and an empty array leaves them. Unlike AddItems, no item is selected.
+            if (setLimits && values.Length > 0)
             {
                 _maxValue = values[0];
                 _minValue = values[values.Length - 1];
@@ -212,8 +212,7 @@ namespace BrineLix
             double smallestDiff = 1e25;
             int bestIndex = 0;
             bool ok = false;
-            // Linear scan in which ties keep the earlier item. An empty list throws at the
-            // selection below because index 0 does not exist.
+            // Linear scan in which ties keep the earlier item. An empty list selects nothing.
             for (int i = 0; i < _cBox.Items.Count; i++)
             {
                 lastDiff = Math.Abs(MiviVo.EngineeringStringToDouble(_cBox.Items[i].ToString(), ref ok) - desiredValue);
@@ -224,7 +223,8 @@ namespace BrineLix
                 }
             }
             // When the index changes, the change handler also updates the track bar.
-            _cBox.SelectedIndex = bestIndex;
+            if (_cBox.Items.Count > 0)
+                _cBox.SelectedIndex = bestIndex;
         }
 
         /// <summary>
@@ -280,6 +280,7 @@ namespace BrineLix
                 {
 
                 }
+                _changeInitiated = false;
             }
         }
 
@@ -324,7 +325,7 @@ namespace BrineLix
             }
             if (_trackBar != null)
             {
-                // Marks the update so that the next Value assignment is skipped once.
+                // Marks the update so that the track bar's echo of it is skipped.
                 _changeInitiated = true;
                 try
                 {
@@ -334,6 +335,7 @@ namespace BrineLix
                 {
 
                 }
+                _changeInitiated = false;
             }
         }
     }
