@@ -52,8 +52,8 @@ namespace ZalvoRio
             
             samples.Enqueue(sampleLocal);
 
-            // Once the window is exceeded, the oldest sample is subtracted element by element.
-            if (samples.Count > WindowSize)
+            // While the window is exceeded, the oldest sample is subtracted element by element.
+            while (samples.Count > WindowSize)
             {
                List<double> sampleLocal2 = new List<double>();
                 sampleLocal2.AddRange(samples.Dequeue());
