@@ -89,7 +89,9 @@ namespace BrineLix
 
         void FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Cancel the Closing event from closing the form.
+            // Cancel the Closing event from closing the form, when the user closes it.
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             e.Cancel = true;
 
             RLDockEvent dockEvent = new RLDockEvent(Parent.Name);
