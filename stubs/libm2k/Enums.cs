@@ -1,5 +1,5 @@
 // Stand-in for the native libm2k library and an ADALM2000 (M2K) instrument, which can't be had here:
-// the libm2k enumerations that 001_part and RLMK2 use.
+// the libm2k enumerations that the bindings in libm2k/ and RLMK2 use.
 
 public enum DIO_CHANNEL { DIO_CHANNEL_0, DIO_CHANNEL_1, DIO_CHANNEL_2, DIO_CHANNEL_3, DIO_CHANNEL_4, DIO_CHANNEL_5, DIO_CHANNEL_6, DIO_CHANNEL_7,
   DIO_CHANNEL_8, DIO_CHANNEL_9, DIO_CHANNEL_10, DIO_CHANNEL_11, DIO_CHANNEL_12, DIO_CHANNEL_13, DIO_CHANNEL_14, DIO_CHANNEL_15 }

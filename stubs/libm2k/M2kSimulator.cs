@@ -2,7 +2,7 @@
 // the one simulated instrument, with the program's analyzer board and current probe behind it. The
 // analog outputs play what is pushed, the analog inputs sample what the board routes to them (chosen
 // by the low nibble of the digital-IO word), the digital pins and power supplies keep what is written.
-// Written from the callers in 001_part and RLM2KClass/RLMK2.cs.
+// Written from the callers in libm2k/ and RLM2KClass/RLMK2.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

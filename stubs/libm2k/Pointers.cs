@@ -1,5 +1,5 @@
 // Stand-in for the native libm2k library and an ADALM2000 (M2K) instrument, which can't be had here:
-// the opaque pointer types, the same shape as 001_part's SWIGTYPE_p_* files.
+// the opaque pointer types, the same shape as the SWIGTYPE_p_* files in libm2k/.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
 // Stand-in for the native libm2k library and an ADALM2000 (M2K) instrument, which can't be had here:
-// the libm2k classes that 001_part and RLMK2 use, in the SWIG wrappers' shape. Their calls act on
+// the libm2k classes that the bindings in libm2k/ and RLMK2 use, in the SWIG wrappers' shape. Their calls act on
 // the simulated device of M2kSimulator.cs. Written from the callers.
 using System;
 using System.Collections;

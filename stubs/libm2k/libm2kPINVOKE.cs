@@ -1,8 +1,8 @@
 // Stand-in for the native libm2k library and an ADALM2000 (M2K) instrument, which can't be had here:
-// the entry points that the SWIG wrappers in 001_part call. Handles index managed objects (lists for
+// the entry points that the SWIG wrappers in libm2k/ call. Handles index managed objects (lists for
 // the SWIG vectors, field tables for the structs, the one simulated device of M2kSimulator.cs);
 // errors are set as a pending ApplicationException that the wrappers throw after the call.
-// Written from the callers in 001_part.
+// Written from the callers in libm2k/.
 using System;
 using System.Collections.Generic;
 using System.Linq;
