@@ -634,14 +634,14 @@ namespace SupplyAnalyzer
             this.miClearAll.Name = "miClearAll";
             this.miClearAll.Size = new System.Drawing.Size(166, 22);
             this.miClearAll.Text = "Clear All";
-            this.miClearAll.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.miClearAll.Click += new System.EventHandler(this.miClearAll_Click);
             // 
             // miCopyRow
             // 
             this.miCopyRow.Name = "miCopyRow";
             this.miCopyRow.Size = new System.Drawing.Size(166, 22);
             this.miCopyRow.Text = "Copy Row";
-            this.miCopyRow.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.miCopyRow.Click += new System.EventHandler(this.miCopyRow_Click);
             // 
             // miPasteRow
             // 
@@ -655,7 +655,7 @@ namespace SupplyAnalyzer
             this.miDeleteRow.Name = "miDeleteRow";
             this.miDeleteRow.Size = new System.Drawing.Size(166, 22);
             this.miDeleteRow.Text = "Delete Row";
-            this.miDeleteRow.Click += new System.EventHandler(this.toolStripMenuItem2_Click_1);
+            this.miDeleteRow.Click += new System.EventHandler(this.miDeleteRow_Click);
             // 
             // miInsertRowAbove
             // 
@@ -2145,7 +2145,7 @@ namespace SupplyAnalyzer
             this.cbAnalysisVisible.TabIndex = 100;
             this.cbAnalysisVisible.Text = "Show Analysis";
             this.cbAnalysisVisible.UseVisualStyleBackColor = true;
-            this.cbAnalysisVisible.CheckedChanged += new System.EventHandler(this.cbTransientAnalyze_CheckedChanged_1);
+            this.cbAnalysisVisible.CheckedChanged += new System.EventHandler(this.cbAnalysisVisible_CheckedChanged);
             // 
             // tpTransientControl
             // 

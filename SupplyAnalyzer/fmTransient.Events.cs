@@ -212,7 +212,7 @@ namespace SupplyAnalyzer
             dgPWL.SelectAll();
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void miCopyRow_Click(object sender, EventArgs e)
         {
             dg.CopySelectedRows();
         }
@@ -319,12 +319,12 @@ namespace SupplyAnalyzer
             dg.InsertRowBelowSelectedRow();
         }
 
-        private void toolStripMenuItem2_Click_1(object sender, EventArgs e)
+        private void miDeleteRow_Click(object sender, EventArgs e)
         {
             dg.DeleteSelectedRows(2);
         }
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void miClearAll_Click(object sender, EventArgs e)
         {
             dg.ClearData();
         }

@@ -473,7 +473,7 @@ namespace SupplyAnalyzer
 			}
 
 		}
-		void cbTransientAnalyze_CheckedChanged_1(object sender, EventArgs e)
+		void cbAnalysisVisible_CheckedChanged(object sender, EventArgs e)
 		{
 			if (!_ignoreEvent && !_loadingFile)
 			{
