@@ -191,10 +191,10 @@ namespace SupplyAnalyzer
             this.cbSampleWindow = new RLTitleComboBox();
             this.gbSetupSampling.SuspendLayout();
             this.SuspendLayout();
-            this.gbSetupSampling.Controls.Add((Control) this.cbIntegration);
-            this.gbSetupSampling.Controls.Add((Control) this.cbAverageCount);
-            this.gbSetupSampling.Controls.Add((Control) this.cbSampleCount);
-            this.gbSetupSampling.Controls.Add((Control) this.cbSampleWindow);
+            this.gbSetupSampling.Controls.Add(this.cbIntegration);
+            this.gbSetupSampling.Controls.Add(this.cbAverageCount);
+            this.gbSetupSampling.Controls.Add(this.cbSampleCount);
+            this.gbSetupSampling.Controls.Add(this.cbSampleWindow);
             this.gbSetupSampling.Dock = DockStyle.Top;
             this.gbSetupSampling.Location = new Point(0, 0);
             this.gbSetupSampling.Name = "gbSetupSampling";
@@ -261,7 +261,7 @@ namespace SupplyAnalyzer
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(189, 184);
-            this.Controls.Add((Control) this.gbSetupSampling);
+            this.Controls.Add(this.gbSetupSampling);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
