@@ -125,6 +125,7 @@ public class ScopeTests
         var chart = Get<RLChart>(scope, "rlChart2");
         var analyzer = Get<DalneRel>(main, "Analyzer");
         double edited = 0;
+        Tuple<double, int, int> trigger = null;
         // Each change waits, within 30 s, for the pass that applies it.
         Run(scope, "btRunStop", 60, tick =>
         {
@@ -134,7 +135,11 @@ public class ScopeTests
                 Get<RLTrackBar>(scope, "tbSignalFrequency").Value = 36;
             }
             if (tick > 1)
+            {
+                // Read during the run: a connection poll that began just before it puts back its own trigger once the run ends.
+                trigger = Tuple.Create(Sim<double[]>("TrigLevel")[1], Sim<int[]>("TrigCondition")[1], Sim<int>("TrigChannel"));
                 return analyzer.AcInjectionFrequency > 30e3;
+            }
             var edit = (RLNumEdit)Get<RLEngineeringEdit>(scope, "edSignalFrequency").Controls["NumEdit1"];
             edit.Text = "10";
             edit.ValidateValue();
@@ -153,7 +158,6 @@ public class ScopeTests
             Get<RadioButton>(scope, "rbBodeScopeChannelB").Checked = true;
             return false;
         });
-        var trigger = Tuple.Create(Sim<double[]>("TrigLevel")[1], Sim<int[]>("TrigCondition")[1], Sim<int>("TrigChannel"));
         Assert.Equal(5e-4, chart.ChartAreas[0].AxisX2.Maximum, 6);
         Assert.Equal(0.5 - 0.2, chart.ChartAreas[0].AxisY.Maximum, 6);
         Assert.True(analyzer.AcFilterEnabled);
