@@ -136,7 +136,8 @@ public class ScopeTests
             }
             if (tick > 1)
             {
-                // Read during the run: a connection poll that began just before it puts back its own trigger once the run ends.
+                // Read during the run: a connection poll that began just before it puts back its
+                // own trigger once the run ends.
                 trigger = Tuple.Create(Sim<double[]>("TrigLevel")[1], Sim<int[]>("TrigCondition")[1], Sim<int>("TrigChannel"));
                 return analyzer.AcInjectionFrequency > 30e3;
             }
