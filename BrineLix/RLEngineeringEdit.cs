@@ -102,9 +102,9 @@ namespace BrineLix
 
 		private void OnNumEditChange(object sender , EventArgs e)
 		{
-			// A mantissa outside [1,1000) is renormalized into a new prefix. For example, 1500
-			// with k becomes 1.5 with M. Zero is left alone because it has no prefix.
-			if (_numEdit.Value >= 1000.0 || _numEdit.Value < 1.0)
+			// A mantissa whose magnitude is outside [1,1000) is renormalized into a new prefix. For
+			// example, 1500 with k becomes 1.5 with M. Zero is left alone because it has no prefix.
+			if (Math.Abs(_numEdit.Value) >= 1000.0 || Math.Abs(_numEdit.Value) < 1.0)
 			{
 				if (_numEdit.Value != 0.0)
 				{
@@ -123,7 +123,7 @@ namespace BrineLix
 
 		private void OnValueError(object sender, ValueErrorEventArgs e)
 		{
-			if (_numEdit.Value >= 1000.0 || _numEdit.Value < 1.0)
+			if (Math.Abs(_numEdit.Value) >= 1000.0 || Math.Abs(_numEdit.Value) < 1.0)
 			{
 				if (_numEdit.Value != 0.0)
 				{
@@ -230,13 +230,13 @@ namespace BrineLix
 		// updates the displayed value and the combo box index using the actual value
 		private void UpdateValue()
 		{
-			// The search goes down from 1e24 (Y) in steps of 1000, so 2500 stops at 1e3 (k) and
-			// gives 2.5. Values below 1e-24, including zero and negatives, leave _range unchanged
-			// and the multiplier ends at 1e-27.
+			// The search goes down from 1e24 (Y) in steps of 1000 on the magnitude, so 2500 and
+			// -2500 stop at 1e3 (k) and give 2.5 and -2.5. Magnitudes below 1e-24, including zero,
+			// leave _range unchanged and the multiplier ends at 1e-27.
 			double multiplier = 1.0E24;
 			for (int i = _prefix.Length - 1; i >= 0; i--)
 			{
-				if (_value >= multiplier)
+				if (Math.Abs(_value) >= multiplier)
 				{
 					//range found
 					_range = i - PrefixOffset;
@@ -273,7 +273,7 @@ namespace BrineLix
 			}
 			set
 			{
-				_title.Visible = value;
+				_titleVisible = value;
 				UpdateSize();
 			}
 		}

@@ -53,6 +53,17 @@ public class BrineLixTests
     }
 
     [Fact]
+    public void EngineeringEditHidesItsTitleAndKeepsNegativeValues()
+    {
+        var edit = new RLEngineeringEdit { MinValue = -1e6, MaxValue = 1e6, AllowNegative = true };
+        int height = edit.Height;
+        edit.TitleVisible = false;
+        Assert.True(edit.Height < height);
+        edit.Value = -2500;
+        Assert.Equal(-2500, edit.Value, 6);
+    }
+
+    [Fact]
     public void ClickingATabButtonShowsItsPanelAndHidesTheOthers()
     {
         var tabs = new RLTabControl();
