@@ -732,9 +732,7 @@ namespace RenleRo
             {
                 //First set the gain and the correct windowing function then copy raw data
                 case WindowType.None:
-                    // With no window the raw Data is used, so the filter setting has no effect on
-                    // the FFT.
-                    WindowedData.AddRange(Data);
+                    WindowedData.AddRange(FilteredData);
                     windowGain = 1;
                     break;
                 case WindowType.Hamming:

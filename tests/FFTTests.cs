@@ -36,6 +36,7 @@ public class FFTTests
     {
         // 2.5 kHz at 10 kHz sampling through the 100 Hz low-pass.
         Assert.InRange(Run(RLFFT.WindowType.Hann, 1024, true).FFTMagnitude[1024], 0, 0.01);
+        Assert.InRange(Run(RLFFT.WindowType.None, 1024, true).FFTMagnitude[1024], 0, 0.01);
         Assert.Equal(1.0, Run(RLFFT.WindowType.Hann, 1024).FFTMagnitude[1024], 2);
     }
 }
