@@ -691,11 +691,11 @@ namespace FenreTo
         public void BuildTimeArray()
         {
             double deltaTime = 1.0 / ActualSampleFrequency;
-            // The time axis is centred on the trigger. The first sample sits half a record before
-            // the trigger position.
-            double time = -deltaTime * SampleSize / 2.0 + TriggerPosition;
             for (int channel = 0; channel < SampleChannelCount; channel++)
             {
+                // The time axis is centred on the trigger. The first sample sits half a record
+                // before the trigger position.
+                double time = -deltaTime * SampleSize / 2.0 + TriggerPosition;
                 fft[channel].Time.Clear();
                 for (int i = 0; i < SampleSize; i++)
                 {
@@ -1145,7 +1145,7 @@ namespace FenreTo
                     double pStop = _outputVoltage * _transientStopCurrent / maxCount;
                     double pStart = _outputVoltage * _transientStartCurrent / maxCount;
                     double pulseWidth = _transientPulseWidth;
-                    double Toff = pulseWidth / _transientDutyCycle;
+                    double Toff = pulseWidth / _transientDutyCycle - pulseWidth;
                     // Each point is (duration, power): a low-level lead-in, then the pulse train
                     // at stop power with start power between pulses, then a low-level tail.
                     List<RLPoint> PWLList = new List<RLPoint>();

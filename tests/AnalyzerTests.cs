@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using FenreTo;
 using ZalvoRio;
 using Xunit;
@@ -70,6 +71,9 @@ public class AnalyzerTests
         Assert.True(analyzer.AcExecuteGainPhaseMeasurement());
         Assert.Equal(-6.02, analyzer.AcFFTGain, 1);
         Assert.Equal(-360 * analyzer.AcInjectionFrequency * 50E-6, analyzer.AcFFTPhase, 0.5);
+        var meter = (DalneRelInterface)typeof(DalneRel).GetField("AcMeter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(analyzer);
+        meter.BuildTimeArray();
+        Assert.Equal(meter.fft[0].Time, meter.fft[1].Time);  // both channels are sampled at once
     }
 
     [Fact]
@@ -117,6 +121,12 @@ public class AnalyzerTests
         List<double> current = analyzer.AcSampledInputData;
         Assert.Equal(2.0, current.Max(), 0.05);
         Assert.Equal(1.0, current[current.Count / 4], 0.1);
+        // Ten 1 ms pulses of 8 A at 70 % duty from 20 V heat the FETs of the 5 A probe past their limit.
+        M2kSimulator.Vout = 20.0;
+        analyzer.AcMeasureProbeDCVoltageCurrentTemperature();
+        Assert.False(analyzer.AcExecuteTransientMeasurement(0, 8.0, 1E-3, 10, 0.7, 10E-6, 10E-6, 10E-3, 0, 1, 1, 1.0, 0));
+        Assert.Equal(DalneRelInterface.ErrorStringMaximumTransientSoaExceeded, analyzer.AcErrorDescription);
+        M2kSimulator.Vout = 5.0;
     }
 
     [Fact]
