@@ -691,10 +691,9 @@ namespace EvroRen
             tempSeries.CustomProperties = "xUnits=" + xUnits + ",yUnits=" + yUnits;
 
             // Set unique name
-            if (SeriesNameExists(Name))
+            while (SeriesNameExists(Name))
             {
-                // A duplicate name gets one underscore appended. This is checked only once, so a
-                // name that still clashes is not changed again.
+                // A duplicate name gets underscores appended until it is unique.
                 Name += "_";
             }
 
@@ -1193,7 +1192,7 @@ namespace EvroRen
                     for (int i = 0; i < Series.Count; i++)
                     {
                         this.Series[i].YAxisType = AxisType.Primary;
-                        this.cursors[i].Y2Enabled = false;
+                        if (i < cursors.Count) this.cursors[i].Y2Enabled = false;
                     }
                 }
             }
@@ -1324,6 +1323,7 @@ namespace EvroRen
                 {
                     int j = i + 1;
                     points1 = Series[i].Points;
+                    points2 = null;
                     // The second Y column is added only when the fourth title is not empty.
                     if (j < Series.Count && DataTitleList.Count > 3 && DataTitleList[3] != "")
                     {
@@ -2027,7 +2027,7 @@ namespace EvroRen
                                 RedrawCursors(false);
 
                                 GraphEventArgs graphEventArgs = new GraphEventArgs();
-                                graphEventArgs.XValue = ChartAreas[_scopeChartArea].AxisX.PositionToValue(Annotations["X2Trigger"].X);
+                                graphEventArgs.XValue = ChartAreas[_scopeChartArea].AxisX2.PositionToValue(Annotations["X2Trigger"].X);
                                 graphEventArgs.XDiv = div;
 
                                 if (eventsEnabled && null != X2TriggerChanged)
@@ -2441,12 +2441,9 @@ namespace EvroRen
                 {
                     if (Series[i].ChartArea == name)
                     {
-                        // hasData is set as soon as any series uses this area, even if that series
-                        // is plotted on the other X axis.
-                        hasData = true;
-
                         if (Series[i].XAxisType == axisType)
                         {
+                            hasData = true;
 
                             foreach (DataPoint point in Series[i].Points)
                             {
@@ -2595,9 +2592,9 @@ namespace EvroRen
                 {
                     if (this.Series[i].ChartArea == name)
                     {
-                        hasData = true;
                         if (this.Series[i].YAxisType == axisType)
                         {
+                            hasData = true;
                             double min;
                             double max;
 
@@ -3508,9 +3505,9 @@ namespace EvroRen
                         Annotations["X2Trigger"].BackColor = Color.Black;
                         Annotations["X2Trigger"].Y = 13.0;
 
-                        // Marker colours come from the custom palette when one is set. The normal
-                        // layout needs at least 4 colours and the scope layout at least 16.
-                        if (PaletteCustomColors.Length != 0)
+                        // Marker colours come from the custom palette when it holds enough of
+                        // them: at least 4 for the normal layout and 16 for the scope layout.
+                        if (PaletteCustomColors.Length >= 4)
                         {
                             Annotations["YOffset"].LineColor = PaletteCustomColors[2];
                             Annotations["YOffset"].BackColor = PaletteCustomColors[2];
@@ -3538,7 +3535,7 @@ namespace EvroRen
                         Annotations["X2Trigger"].BackColor = Color.Orange;
                         Annotations["X2Trigger"].Y = 12.1;
 
-                        if (PaletteCustomColors.Length != 0)
+                        if (PaletteCustomColors.Length >= 16)
                         {
                             Annotations["YOffset"].LineColor = PaletteCustomColors[2];
                             Annotations["YOffset"].BackColor = PaletteCustomColors[2];

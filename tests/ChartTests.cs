@@ -14,9 +14,10 @@ public class ChartTests
     /// <summary>
     /// An RLChart set up like the program's designers (two reserved series, the marker
     /// annotations, a title and a legend) holding one sweep: current = x*x on the primary Y axis
-    /// and voltage = 10 - x on the secondary one, for x = 0..10.
+    /// and voltage = 10 - x on the secondary one, for x = 0..10. Without y2, the Y2 axis is
+    /// disabled and the sweep is there before the first Redraw.
     /// </summary>
-    static RLChart NewChart(Form form)
+    static RLChart NewChart(Form form, bool y2 = true)
     {
         var chart = new RLChart { Size = new Size(600, 400), Palette = ChartColorPalette.None };
         chart.PaletteCustomColors = new[] { Color.Gray, Color.Gray, Color.Red, Color.Blue };
@@ -40,9 +41,15 @@ public class ChartTests
         form.Controls.Add(chart);
         form.Controls.Add(cursorTab);
         form.Show();
+        chart.Y2AxisEnabled = y2;
+        if (!y2)
+            AddSweep(chart);  // its Redraw is the first, with the sweep's series there
         chart.SetCursorWindowParent(cursorTab);
-        chart.Redraw();
-        AddSweep(chart);
+        if (y2)
+        {
+            chart.Redraw();
+            AddSweep(chart);
+        }
         return chart;
     }
 
@@ -235,7 +242,42 @@ public class ChartTests
             Assert.Equal((expected - (axis.Maximum + axis.Minimum) / 2) / axis.Interval, changed.YDiv, 6);
             Assert.True(begin > 0);
             Assert.Equal(1, end);
+
+            chart.X2AxisEnabled = true;
+            chart.ScaleX2Axis(0, false, false, 0, 100);  // ten times the X axis's scale
+            chart.X2TriggerChanged += (s, e) => changed = e;
+            var marker = chart.Annotations["X2Trigger"];
+            x = (int)Math.Round(chart.Width * marker.X / 100);
+            y = (int)Math.Round(chart.Height * marker.Y / 100);
+            Raise(chart, "OnMouseDown", x, y);
+            Raise(chart, "OnMouseMove", x, y);
+            Raise(chart, "OnMouseMove", x + 100, y);
+            Raise(chart, "OnMouseUp", x + 100, y);
+            Assert.Equal(chart.ChartAreas[0].AxisX2.PositionToValue(marker.X), changed.XValue, 6);
         }
+    }
+
+    [Fact]
+    public void AChartWithoutY2StartsWithItsSweepAndKeepsTheDefaultsOfAnUnusedAxis()
+    {
+        using (var form = new Form())
+        {
+            var chart = NewChart(form, false);
+            Assert.Equal(2, chart.cursors.Count);
+            chart.ScaleX2Axis(0, true);  // every series is on the primary X axis
+            Assert.Equal(10, chart.ChartAreas[0].AxisX2.Maximum);
+            chart.EnableScopeMarkers = true;
+            chart.ScopeMode = true;  // four palette colours, fewer than the scope layout's markers use
+            Assert.True(chart.Annotations["XTrigger"].Visible);
+        }
+    }
+
+    [Fact]
+    public void DisplayBoundsCoverASpanOfThousandsInTenSteps()
+    {
+        double max = 0, min = 0;
+        MiviVo.CalculateDisplayMinMax(1500, 0, ref max, ref min, false);
+        Assert.Equal(new[] { 1600.0, -400.0 }, new[] { max, min });
     }
 
     [Fact]
@@ -280,6 +322,12 @@ public class ChartTests
             string[] lines = Clipboard.GetText().Split('\n');
             Assert.Equal("Set\tTime\tI\tV\t", lines[0]);
             Assert.Equal("1\t3\t9\t7", lines[4]);
+            chart.AddLineSeries(AxisType.Primary, AxisType.Primary, "I_2", "s", "A");  // a fifth series, alone in its set
+            chart.AddDataPoint(4, 0, 1);
+            Click(chart, "Copy Data");
+            Assert.Equal("2\t0\t1", Clipboard.GetText().Split('\n')[12]);
+            chart.AddLineSeries(AxisType.Primary, AxisType.Primary, "I_2", "s", "A");
+            Assert.Equal(new[] { "I_2_", "I_2__" }, chart.Series.Skip(4).Select(s => s.Name));
             Click(chart, "Copy Image");
             Assert.True(Clipboard.ContainsImage());  // Mono's GetImage returns null
 
