@@ -1145,7 +1145,7 @@ namespace FenreTo
                     double pStop = _outputVoltage * _transientStopCurrent / maxCount;
                     double pStart = _outputVoltage * _transientStartCurrent / maxCount;
                     double pulseWidth = _transientPulseWidth;
-                    double Toff = pulseWidth / _transientDutyCycle - pulseWidth;
+                    double Toff = TransientOffTime;
                     // Each point is (duration, power): a low-level lead-in, then the pulse train
                     // at stop power with start power between pulses, then a low-level tail.
                     List<RLPoint> PWLList = new List<RLPoint>();
