@@ -139,8 +139,8 @@ public static class M2kSimulator
 
     /// <summary>
     /// Takes n samples of both inputs at the ADC rate divided by the oversampling ratio. In ANALOG
-    /// trigger mode the first crossing of the source channel sits at sample -delay; null when the
-    /// device is unplugged or nothing triggers.
+    /// trigger mode the first crossing of the source channel sits at sample -delay. Null when the
+    /// device is unplugged; when nothing triggers, the wait times out with an exception.
     /// </summary>
     internal static double[][] Acquire(uint n)
     {
@@ -165,7 +165,7 @@ public static class M2kSimulator
                 Now += k * dt;
                 if (k == limit)
                 {
-                    return null;
+                    throw new TimeoutException("M2K: no trigger");
                 }
                 start = Now + TrigDelay * dt;
             }
